@@ -1,0 +1,61 @@
+// Stand-in for the maker's LotusAPI library (no registry serves it): points, vectors and planes, only the members the programs call.
+using System.Linq;
+using MathNet.Numerics.LinearAlgebra;
+
+namespace LotusAPI.Math
+{
+    public struct Vector3d
+    {
+        public double X, Y, Z;
+        public Vector3d(double x, double y, double z) { X = x; Y = y; Z = z; }
+    }
+
+    public struct Point2f
+    {
+        public float X { get; set; }
+        public float Y { get; set; }
+        public Point2f(float x, float y) { X = x; Y = y; }
+        public Point2f(double x, double y) : this((float)x, (float)y) { }
+
+        public static Point2f operator +(Point2f a, Point2f b) { return new Point2f(a.X + b.X, a.Y + b.Y); }
+        public static Point2f operator -(Point2f a, Point2f b) { return new Point2f(a.X - b.X, a.Y - b.Y); }
+        public static Point2f operator *(Point2f a, double s) { return new Point2f(a.X * s, a.Y * s); }
+        public static Point2f operator /(Point2f a, double s) { return new Point2f(a.X / s, a.Y / s); }
+        public double Distance(Point2f p) { return System.Math.Sqrt((X - p.X) * (X - p.X) + (Y - p.Y) * (Y - p.Y)); }
+        public override string ToString() { return $"({X:0.##}, {Y:0.##})"; }
+    }
+
+    public struct Point3f
+    {
+        public float X { get; set; }
+        public float Y { get; set; }
+        public float Z { get; set; }
+        public Point3f(float x, float y, float z) { X = x; Y = y; Z = z; }
+        public Point3f(double x, double y, double z) : this((float)x, (float)y, (float)z) { }
+        public double Distance(Point3f p) { return System.Math.Sqrt((X - p.X) * (X - p.X) + (Y - p.Y) * (Y - p.Y) + (Z - p.Z) * (Z - p.Z)); }
+        public override string ToString() { return $"({X:0.###}, {Y:0.###}, {Z:0.###})"; }
+    }
+
+    /// <summary>The plane A x + B y + C z + D = 0 with (A, B, C) a unit normal.</summary>
+    public class Plane3f
+    {
+        public double A { get; set; }
+        public double B { get; set; }
+        public double C { get; set; } = 1;
+        public double D { get; set; }
+
+        /// <summary>Least-squares plane through the points: normal along the smallest singular vector of the centred points.</summary>
+        public static Plane3f Estimate(Point3f[] points)
+        {
+            if (points.Length < 3) throw new System.Exception("At least 3 points are needed to estimate a plane");
+            double cx = points.Average(p => (double)p.X), cy = points.Average(p => (double)p.Y), cz = points.Average(p => (double)p.Z);
+            var m = Matrix<double>.Build.Dense(points.Length, 3, (i, j) => j == 0 ? points[i].X - cx : j == 1 ? points[i].Y - cy : points[i].Z - cz);
+            var n = m.Svd(true).VT.Row(2);
+            return new Plane3f { A = n[0], B = n[1], C = n[2], D = -(n[0] * cx + n[1] * cy + n[2] * cz) };
+        }
+
+        public void Write(Json json) { JsonUtils.Write(json, this); }
+
+        public override string ToString() { return $"{A:0.0000}x + {B:0.0000}y + {C:0.0000}z + {D:0.000} = 0"; }
+    }
+}
