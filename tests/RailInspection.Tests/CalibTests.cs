@@ -39,8 +39,9 @@ namespace RailInspection.Tests
         static readonly Lazy<string> PosesVideo = new Lazy<string>(() => Render.Video("poses.mp4", Render.Poses.Select(p => Render.Board(p)).Concat(new[] { Render.Board(null) })));
         static LogCapture Log { get { return LogCapture.Instance; } }
 
-        static FormCalib OpenVideo(bool laser = false)
+        internal static FormCalib OpenVideo(bool laser = false)
         {
+            GC.KeepAlive(LogCapture.Instance);
             var form = new FormCalib();
             var ckb = Priv.Get<Abeo.Controls.FlatCheckBox>(form, "ckbLaserCalib");
             ckb.Checked = laser;
@@ -48,7 +49,7 @@ namespace RailInspection.Tests
             return form;
         }
 
-        static void ShowFrame(FormCalib form, int frame) { Priv.Call(form, "flatProgressBar1_ValueChangedEvent", (decimal)frame); }
+        internal static void ShowFrame(FormCalib form, int frame) { Priv.Call(form, "flatProgressBar1_ValueChangedEvent", (decimal)frame); }
 
         [Fact]
         public void SliderShowsEachFrameWithItsGridAndAddsOnlyFoundBoards()
