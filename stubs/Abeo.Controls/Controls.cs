@@ -14,6 +14,8 @@ namespace Abeo.Controls
 
     public class FlatListBox : ListBox { }
 
+    public class FlatLabel : Label { }
+
     public class FlatButton : Button
     {
         public FlatButton() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }

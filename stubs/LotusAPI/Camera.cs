@@ -110,6 +110,8 @@ namespace LotusAPI.MV
 
         public void Write(Json json) { JsonUtils.Write(json, this); }
 
+        public override string ToString() { return $"fx={Fx:0.##}, fy={Fy:0.##}, cx={Cx:0.##}, cy={Cy:0.##}, k1={K1:0.####}, k2={K2:0.####}"; }
+
         Vector<double> Intrinsics
         {
             get { return V.Dense(new[] { Fx, Fy, Cx, Cy, K1, K2 }); }

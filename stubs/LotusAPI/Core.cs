@@ -167,6 +167,12 @@ namespace LotusAPI
         }
     }
 
+    public static class FileDialog
+    {
+        public static string ShowOpenJsonFileDialog() { return DialogUtils.ShowOpenJsonFileDialog("Open"); }
+        public static string ShowSaveJsonFileDialog() { return DialogUtils.ShowSaveJsonFileDialog("Save"); }
+    }
+
     public static class DialogUtils
     {
         public static bool AskForConfirmation(string message)
@@ -187,6 +193,7 @@ namespace LotusAPI
         }
 
         public static string ShowSaveJsonFileDialog(string title) { return ShowSaveFileDialog(title, "JSON file|*.json"); }
+        public static string ShowOpenJsonFileDialog(string title) { return ShowOpenFileDialog(title, "JSON file|*.json"); }
 
         /// <summary>A modal window with a PropertyGrid on the object, the optional picture beside it, OK and Cancel.</summary>
         public static bool ShowObjectPropertyDialog(object obj, string title, System.Drawing.Image picture = null)

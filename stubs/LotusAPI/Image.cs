@@ -9,7 +9,7 @@ using LotusAPI.Math;
 namespace LotusAPI.MV
 {
     public enum SmoothMethod { Gaussian }
-    public enum MorphShape { Ellipse, Rect }
+    public enum MorphShape { Ellipse, Square }
 
     public class Image : ICloneable
     {
@@ -28,6 +28,7 @@ namespace LotusAPI.MV
         }
 
         public bool IsEmpty { get { return Data.Length == 0; } }
+        public override string ToString() { return $"{Width}x{Height}x{Channels}"; }
         public Size Resolution { get { return new Size(Width, Height); } }
 
         public object Clone()
@@ -160,7 +161,7 @@ namespace LotusAPI.MV
             var offsets = new List<Point>();
             for (int dy = -size; dy <= size; dy++)
                 for (int dx = -size; dx <= size; dx++)
-                    if (shape == MorphShape.Rect || dx * dx + dy * dy <= size * size + size) offsets.Add(new Point(dx, dy));
+                    if (shape == MorphShape.Square || dx * dx + dy * dy <= size * size + size) offsets.Add(new Point(dx, dy));
             var dst = new Image(Width, Height, Channels);
             for (int y = 0; y < Height; y++)
                 for (int x = 0; x < Width; x++)
@@ -273,6 +274,7 @@ namespace LotusAPI.MV
 
         public static Image FromFile(string path)
         {
+            if (!System.IO.File.Exists(path)) throw new System.IO.FileNotFoundException("File does not exist! (" + path + ")");
             using (var bmp = new Bitmap(path)) return FromBitmap(bmp);
         }
     }

@@ -1,4 +1,7 @@
 // Stand-in for the maker's LotusAPI library (no registry serves it): points, vectors and planes, only the members the programs call.
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
 using System.Linq;
 using MathNet.Numerics.LinearAlgebra;
 
@@ -10,6 +13,14 @@ namespace LotusAPI.Math
         public Vector3d(double x, double y, double z) { X = x; Y = y; Z = z; }
     }
 
+    /// <summary>Lets a PropertyGrid edit X and Y.</summary>
+    public class Point2fConverter : ExpandableObjectConverter
+    {
+        public override bool GetCreateInstanceSupported(ITypeDescriptorContext context) { return true; }
+        public override object CreateInstance(ITypeDescriptorContext context, IDictionary values) { return new Point2f((float)values["X"], (float)values["Y"]); }
+    }
+
+    [TypeConverter(typeof(Point2fConverter))]
     public struct Point2f
     {
         public float X { get; set; }
@@ -21,8 +32,39 @@ namespace LotusAPI.Math
         public static Point2f operator -(Point2f a, Point2f b) { return new Point2f(a.X - b.X, a.Y - b.Y); }
         public static Point2f operator *(Point2f a, double s) { return new Point2f(a.X * s, a.Y * s); }
         public static Point2f operator /(Point2f a, double s) { return new Point2f(a.X / s, a.Y / s); }
+        public static Point2f operator +(Point2f a, Vector2f v) { return new Point2f(a.X + v.X, a.Y + v.Y); }
+        public static implicit operator Point2f(PointF p) { return new Point2f(p.X, p.Y); }
         public double Distance(Point2f p) { return System.Math.Sqrt((X - p.X) * (X - p.X) + (Y - p.Y) * (Y - p.Y)); }
         public override string ToString() { return $"({X:0.##}, {Y:0.##})"; }
+    }
+
+    public struct Vector2f
+    {
+        public float X { get; set; }
+        public float Y { get; set; }
+        public Vector2f(float x, float y) { X = x; Y = y; }
+        public Vector2f(double x, double y) : this((float)x, (float)y) { }
+        public static Vector2f operator *(Vector2f v, double s) { return new Vector2f(v.X * s, v.Y * s); }
+    }
+
+    /// <summary>A line through a point along a direction.</summary>
+    public struct Line2f
+    {
+        public Point2f P { get; set; }
+        public Vector2f Direction { get; set; }
+        public Line2f(Point2f p, Vector2f direction) { P = p; Direction = direction; }
+        public Line2f(Point2f p1, Point2f p2) : this(p1, new Vector2f(p2.X - p1.X, p2.Y - p1.Y)) { }
+
+        /// <summary>Signed cross product of the direction and P to p.</summary>
+        public double Side(Point2f p) { return (double)Direction.X * (p.Y - P.Y) - (double)Direction.Y * (p.X - P.X); }
+
+        public Point2f Intersect(Line2f l)
+        {
+            double den = (double)Direction.X * l.Direction.Y - (double)Direction.Y * l.Direction.X;
+            if (den == 0) return new Point2f(-1, -1);
+            double t = ((double)(l.P.X - P.X) * l.Direction.Y - (double)(l.P.Y - P.Y) * l.Direction.X) / den;
+            return P + Direction * t;
+        }
     }
 
     public struct Point3f

@@ -75,10 +75,34 @@ namespace RailInspection.Tests
             return c;
         }
 
+        /// <summary>A red laser profile on a dark background: a base line at y = 330 with a head of height h between x = 250 and 390.</summary>
+        public static Image Rail(double h)
+        {
+            var pts = new[] { new[] { 40.0, 330 }, new[] { 250.0, 330 }, new[] { 270.0, 330 - h }, new[] { 370.0, 330 - h }, new[] { 390.0, 330 }, new[] { 600.0, 330 } };
+            var img = new Image(W, H, 3);
+            double[] lc = { 150, 70, 255 };
+            for (int v = 0; v < H; v++)
+                for (int u = 0; u < W; u++)
+                {
+                    double d = double.MaxValue;
+                    for (int i = 0; i + 1 < pts.Length; i++)
+                    {
+                        double dx = pts[i + 1][0] - pts[i][0], dy = pts[i + 1][1] - pts[i][1];
+                        double t = Math.Max(0, Math.Min(1, ((u - pts[i][0]) * dx + (v - pts[i][1]) * dy) / (dx * dx + dy * dy)));
+                        d = Math.Min(d, Math.Sqrt(Math.Pow(u - pts[i][0] - t * dx, 2) + Math.Pow(v - pts[i][1] - t * dy, 2)));
+                    }
+                    double l = Math.Exp(-d * d / (1.8 * 1.8));
+                    for (int k = 0; k < 3; k++) img[u, v, k] = (byte)(20 * (1 - l) + l * lc[k] + 0.5);
+                }
+            return img;
+        }
+
         /// <summary>Writes BGR frames as an MP4 (yuv444p keeps the laser's colour).</summary>
+        public static readonly string Folder = Path.Combine(Path.GetTempPath(), "railtests_" + Process.GetCurrentProcess().Id);
+
         public static string Video(string name, IEnumerable<Image> frames, int fps = 10)
         {
-            var path = Path.Combine(Path.GetTempPath(), "railtests_" + Process.GetCurrentProcess().Id, name);
+            var path = Path.Combine(Folder, name);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             using (var ff = Process.Start(new ProcessStartInfo("ffmpeg", $"-y -v error -f rawvideo -pix_fmt bgr24 -s {W}x{H} -r {fps} -i - -c:v libx264 -pix_fmt yuv444p -crf 12 \"{path}\"") { UseShellExecute = false, RedirectStandardInput = true }))
             {

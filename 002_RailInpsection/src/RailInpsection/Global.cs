@@ -7,6 +7,7 @@ using LotusAPI.Math;
 using LotusAPI.MV;
 using LotusAPI.Settings;
 using LotusAPI.Controls;
+using WELDEFEN.App.RailInspect;
 
 namespace WELDEFEN.App.RailInspection
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using LotusAPI;
 using LotusAPI.MV;
 using LotusAPI.Math;
+using WELDEFEN.App.RailInspect;
 
 using System.Windows.Forms;
 using System.Drawing;
@@ -33,6 +34,8 @@ namespace WELDEFEN.App.RailInspection
             return $"{Name} [{Source}]({SourcePosition})<--{this.Direction}-->[{Target}]";
         }
     }
+
+    public enum RoiShiftType { Dx, Dy }
 
     [JsonSerializable]
     public class RoiShiftInfo

@@ -10,7 +10,7 @@ namespace WELDEFEN.App.RailInspect
 {
     public class VideoList
     {
-        public List<VideoInfo> VideoFiles { get; set; } = new List<VideoInfo>();
+        public List<WELDEFEN.App.RailInspection.VideoInfo> VideoFiles { get; set; } = new List<WELDEFEN.App.RailInspection.VideoInfo>();
 
         public VideoCapture CurrentVideoCap { get; protected set; } = null;
         public int Count { get { return VideoFiles.Count; } }
@@ -152,7 +152,7 @@ namespace WELDEFEN.App.RailInspect
             }
         }
 
-        public VideoInfo CurrentVideo {
+        public WELDEFEN.App.RailInspection.VideoInfo CurrentVideo {
             get
             {
                 if (_videoIdx >= 0 && _videoIdx < Count)
@@ -227,9 +227,9 @@ namespace WELDEFEN.App.RailInspect
             {
                 double time_ms = CurrentTimeMs;
                 double ms = time_ms % 1000;
-                double s = time_ms / 1000 % 60;
-                double m = time_ms / 1000 / 60 % 60;
-                double h = time_ms / 1000 / 60 / 60 % 24;
+                double s = Math.Floor(time_ms / 1000 % 60);
+                double m = Math.Floor(time_ms / 1000 / 60 % 60);
+                double h = Math.Floor(time_ms / 1000 / 60 / 60 % 24);
                 return $"{h:00}:{m:00}:{s:00}.{ms:000}";
             }
         }
@@ -294,13 +294,13 @@ namespace WELDEFEN.App.RailInspect
             Logger.Debug("Loading video information...");
 
             VideoFiles.Clear();
-            VideoFiles.AddRange(filenames.Select(x => new VideoInfo(x)).ToArray());
+            VideoFiles.AddRange(filenames.Select(x => new WELDEFEN.App.RailInspection.VideoInfo(x)).ToArray());
 
             int frame_count_sum = 0;
             double time_sum = 0;
             for (int i = 0; i < VideoFiles.Count; i++)
             {
-                VideoInfo video = VideoFiles[i];
+                WELDEFEN.App.RailInspection.VideoInfo video = VideoFiles[i];
                 video.SetAbsStartFrameId(frame_count_sum);
                 video.SetAbsStartTimeMs(time_sum);
 

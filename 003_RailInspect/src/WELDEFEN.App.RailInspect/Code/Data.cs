@@ -12,6 +12,7 @@ using LotusAPI.HW;
 using LotusAPI.Math;
 using LotusAPI.MV;
 using Image = LotusAPI.MV.Image;
+using WELDEFEN.App.RailInspection;
 
 namespace WELDEFEN.App.RailInspect
 {

@@ -14,7 +14,6 @@ using LotusAPI.HW;
 using Abeo.Controls;
 using Abeo.Controls.Common;
 using Abeo.Controls.Dialogs;
-using Abeo.Time;
 using LotusAPI.Controls.Editors;
 using Image = LotusAPI.MV.Image;
 
@@ -164,6 +163,220 @@ namespace WELDEFEN.App.RailInspect
         {
             AbsStartFrameId = id;
             AbsEndFrameId = id + (FrameCount - 1);
+        }
+    }
+}
+
+namespace WELDEFEN.App.RailInspect
+{
+    public partial class FormMain : Form
+    {
+        public FormMain()
+        {
+            InitializeComponent();
+            Logger.Add(new LogViewLogger(logView1));
+            Library.InitializeNoPlugin();
+            Global.Prj = new ProjectData();
+            Global.Prj.Init();
+
+            FormClosing += delegate (object o, FormClosingEventArgs e)
+            {
+                if (!DialogUtils.AskForConfirmation("Do you want to close this application?"))
+                {
+                    e.Cancel = true;
+                    return;
+                }
+                Library.Terminate();
+            };
+        }
+
+        private void ShowFirstFrame()
+        {
+            Global.Prj.Videos.GotoFirstVideo();
+            ShowCurrentFrame();
+        }
+
+        private void ShowCurrentFrame()
+        {
+            var videos = Global.Prj.Videos;
+            Global.CurrentImg = videos.CaptureCurrentFrame()?.Clone() as Image;
+            lbVideo.Text = "";
+            if (videos.CurrentVideoCap != null)
+            {
+                lbVideo.Text = $"[{videos.CrrVideoIdx + 1}/{videos.Count}] {videos.CurrentVideo.FileName}  {videos.CurrentTimeString}";
+                vidProgress.Value = videos.CurrentVideoCap.FrameIndex * 100m / Math.Max(videos.CurrentVideo.FrameCount, 1);
+            }
+            ShowResult();
+        }
+
+        private void ShowResult()
+        {
+            if (Global.CurrentImg == null)
+            {
+                imgView.SetImage(null);
+                return;
+            }
+            var viz = Global.CurrentImg.Clone() as Image;
+            var result = Processing.Inspect(Global.CurrentImg, true);
+            foreach (var s in result.Stripes)
+            {
+                s.ROI.Draw(viz, Color.Lime, 2, true);
+                viz.Plot(s.Stripe, Color.Lime);
+                viz.DrawText(s.Name, 16, s.ROI.P1, Color.Lime);
+            }
+            foreach (var m in result.Measures)
+            {
+                var color = m.OK ? Color.Lime : Color.Red;
+                viz.DrawLine(m.P0, m.P1, color, 2);
+                viz.DrawText($"{m.Name}: {m.Value:0.00}{m.Unit}", 16, (m.P0 + m.P1) / 2, color);
+            }
+            imgView.SetImage(viz);
+        }
+
+        private void btNew_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Global.Prj = new ProjectData();
+                Global.Prj.Init();
+                ShowFirstFrame();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void btOpen_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var path = DialogUtils.ShowOpenJsonFileDialog("Open project");
+                if (path == "") return;
+                Global.Prj = JsonUtils.Read<ProjectData>(Json.ReadFromFile(path));
+                Global.Prj.Init();
+                Logger.Info("Project loaded: " + path);
+                ShowFirstFrame();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void btSave_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var path = DialogUtils.ShowSaveJsonFileDialog("Save project");
+                if (path == "") return;
+                JsonUtils.ToJson(Global.Prj).Save(path);
+                Logger.Info("Project saved: " + path);
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void btSettings_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var dir = Global.Prj.VideoDirectory;
+                if (!DialogUtils.ShowObjectPropertyDialog(Global.Prj, "Project settings")) return;
+                if (dir != Global.Prj.VideoDirectory) Global.Prj.ShouldReinitVideo = true;
+                var reinit = Global.Prj.ShouldReinitVideo;
+                Global.Prj.Init();
+                if (reinit) ShowFirstFrame();
+                else ShowResult();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void btFirstVideo_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Global.Prj.Videos.GotoFirstVideo();
+                ShowCurrentFrame();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void btPrevVideo_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Global.Prj.Videos.GotoPrevVideo();
+                ShowCurrentFrame();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void btNextFrame_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var cap = Global.Prj.Videos.CurrentVideoCap;
+                if (cap == null) return;
+                if (cap.FrameIndex < cap.FrameCount - 1) cap.FrameIndex++;
+                else Global.Prj.Videos.GotoNextVideo();
+                ShowCurrentFrame();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void btNextVideo_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Global.Prj.Videos.GotoNextVideo();
+                ShowCurrentFrame();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void btLastVideo_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Global.Prj.Videos.GotoLastVideo();
+                ShowCurrentFrame();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void vidProgress_ValueChangedEvent(decimal new_value)
+        {
+            try
+            {
+                if (Global.Prj.Videos.CurrentVideoCap == null) return;
+                Global.Prj.Videos.SetCurrentVideoFramePos((double)new_value);
+                ShowCurrentFrame();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
         }
     }
 }
