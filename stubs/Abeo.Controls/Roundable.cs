@@ -63,18 +63,25 @@ namespace Abeo.Controls.Roundable
             var g = e.Graphics;
             g.SmoothingMode = SmoothingMode;
             g.InterpolationMode = InterpolationMode;
-            var back = IsChecked ? ContentBackColorChecked : _down ? ContentBackColorMouseDown : _over ? ContentBackColorMouseOver : ContentBackColor;
+            var back = Pick(ContentBackColor, ContentBackColorChecked, ContentBackColorMouseDown, ContentBackColorMouseOver);
             using (var brush = new SolidBrush(back)) g.FillRectangle(brush, ClientRectangle);
             if (_image != null) g.DrawImage(_image, ImageBounds(_image.Size));
             if (!string.IsNullOrEmpty(Text))
             {
-                var fore = IsChecked ? ForeColorChecked : _down ? ForeColorMouseDown : _over ? ForeColorMouseOver : ForeColor;
+                var fore = Pick(ForeColor, ForeColorChecked, ForeColorMouseDown, ForeColorMouseOver);
                 int a = (int)TextAlignment, h = a >= 256 ? a >> 8 : a >= 16 ? a >> 4 : a;
                 using (var brush = new SolidBrush(fore))
                 using (var format = new StringFormat { Alignment = Align(h), LineAlignment = Align(a < 16 ? 1 : a < 256 ? 2 : 4) })
                     g.DrawString(Text, Font, brush, ClientRectangle, format);
             }
             if (BorderThickness > 0) using (var pen = new Pen(BorderColor, BorderThickness)) g.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
+        }
+
+        /// <summary>The colour of the state (checked, pressed, hovered); the normal one where that is not set.</summary>
+        Color Pick(Color normal, Color is_checked, Color down, Color over)
+        {
+            var c = IsChecked ? is_checked : _down ? down : _over ? over : normal;
+            return c.IsEmpty ? normal : c;
         }
 
         static StringAlignment Align(int position) { return position == 1 ? StringAlignment.Near : position == 2 ? StringAlignment.Center : StringAlignment.Far; }

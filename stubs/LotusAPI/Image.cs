@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Linq;
 using System.Runtime.InteropServices;
 using LotusAPI.Math;
 
@@ -155,28 +156,45 @@ namespace LotusAPI.MV
         public Image Dilate(MorphShape shape, int size) { return Morph(shape, size, true); }
         public Image Erode(MorphShape shape, int size) { return Morph(shape, size, false); }
 
-        /// <summary>Max (dilate) or min (erode) over an ellipse or square element of radius size.</summary>
+        /// <summary>Max (dilate) or min (erode) over an ellipse or square element of radius size:
+        /// rows of the element's half widths first, then down the columns.</summary>
         Image Morph(MorphShape shape, int size, bool dilate)
         {
-            var offsets = new List<Point>();
-            for (int dy = -size; dy <= size; dy++)
-                for (int dx = -size; dx <= size; dx++)
-                    if (shape == MorphShape.Square || dx * dx + dy * dy <= size * size + size) offsets.Add(new Point(dx, dy));
-            var dst = new Image(Width, Height, Channels);
-            for (int y = 0; y < Height; y++)
-                for (int x = 0; x < Width; x++)
-                    for (int c = 0; c < Channels; c++)
-                    {
-                        int v = dilate ? 0 : 255;
-                        foreach (var o in offsets)
+            int n = Channels;
+            var half = new int[2 * size + 1];
+            for (int dy = -size; dy <= size; dy++) half[dy + size] = shape == MorphShape.Square ? size : (int)System.Math.Sqrt(size * size + size - dy * dy);
+            var rows = new Dictionary<int, byte[]>();
+            foreach (var w in half)
+            {
+                if (rows.ContainsKey(w)) continue;
+                var row = new byte[Data.Length];
+                for (int y = 0; y < Height; y++)
+                    for (int x = 0; x < Width; x++)
+                        for (int c = 0; c < n; c++)
                         {
-                            int xx = x + o.X, yy = y + o.Y;
-                            if (xx < 0 || yy < 0 || xx >= Width || yy >= Height) continue;
-                            int p = this[xx, yy, c];
-                            v = dilate ? System.Math.Max(v, p) : System.Math.Min(v, p);
+                            int v = dilate ? 0 : 255, i = y * Width * n + c;
+                            for (int xx = System.Math.Max(x - w, 0); xx <= System.Math.Min(x + w, Width - 1); xx++)
+                            {
+                                int p = Data[i + xx * n];
+                                v = dilate ? (p > v ? p : v) : (p < v ? p : v);
+                            }
+                            row[i + x * n] = (byte)v;
                         }
-                        dst.Data[(y * Width + x) * Channels + c] = (byte)v;
+                rows[w] = row;
+            }
+            var rowOf = half.Select(w => rows[w]).ToArray();
+            var dst = new Image(Width, Height, n);
+            for (int y = 0; y < Height; y++)
+                for (int i = y * Width * n; i < (y + 1) * Width * n; i++)
+                {
+                    int v = dilate ? 0 : 255;
+                    for (int dy = System.Math.Max(-size, -y); dy <= System.Math.Min(size, Height - 1 - y); dy++)
+                    {
+                        int p = rowOf[dy + size][i + dy * Width * n];
+                        v = dilate ? (p > v ? p : v) : (p < v ? p : v);
                     }
+                    dst.Data[i] = (byte)v;
+                }
             return dst;
         }
 

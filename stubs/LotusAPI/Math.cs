@@ -13,11 +13,19 @@ namespace LotusAPI.Math
         public Vector3d(double x, double y, double z) { X = x; Y = y; Z = z; }
     }
 
-    /// <summary>Lets a PropertyGrid edit X and Y.</summary>
+    /// <summary>Lets a PropertyGrid edit X and Y, or the text "x, y".</summary>
     public class Point2fConverter : ExpandableObjectConverter
     {
         public override bool GetCreateInstanceSupported(ITypeDescriptorContext context) { return true; }
         public override object CreateInstance(ITypeDescriptorContext context, IDictionary values) { return new Point2f((float)values["X"], (float)values["Y"]); }
+        public override bool CanConvertFrom(ITypeDescriptorContext context, System.Type type) { return type == typeof(string) || base.CanConvertFrom(context, type); }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+        {
+            if (!(value is string text)) return base.ConvertFrom(context, culture, value);
+            var xy = text.Trim('(', ')', ' ').Split(',').Select(v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            return new Point2f(xy[0], xy[1]);
+        }
     }
 
     [TypeConverter(typeof(Point2fConverter))]
@@ -35,7 +43,7 @@ namespace LotusAPI.Math
         public static Point2f operator +(Point2f a, Vector2f v) { return new Point2f(a.X + v.X, a.Y + v.Y); }
         public static implicit operator Point2f(PointF p) { return new Point2f(p.X, p.Y); }
         public double Distance(Point2f p) { return System.Math.Sqrt((X - p.X) * (X - p.X) + (Y - p.Y) * (Y - p.Y)); }
-        public override string ToString() { return $"({X:0.##}, {Y:0.##})"; }
+        public override string ToString() { return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##})", X, Y); }
     }
 
     public struct Vector2f

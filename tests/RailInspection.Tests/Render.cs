@@ -75,10 +75,10 @@ namespace RailInspection.Tests
             return c;
         }
 
-        /// <summary>A red laser profile on a dark background: a base line at y = 330 with a head of height h between x = 250 and 390.</summary>
-        public static Image Rail(double h)
+        /// <summary>A red laser profile on a dark background: a base line at y = 330 with a head of height h between x = 250 and 390, moved by shift.</summary>
+        public static Image Rail(double h, double shift = 0)
         {
-            var pts = new[] { new[] { 40.0, 330 }, new[] { 250.0, 330 }, new[] { 270.0, 330 - h }, new[] { 370.0, 330 - h }, new[] { 390.0, 330 }, new[] { 600.0, 330 } };
+            var pts = new[] { new[] { 40 + shift, 330 }, new[] { 250 + shift, 330 }, new[] { 270 + shift, 330 - h }, new[] { 370 + shift, 330 - h }, new[] { 390 + shift, 330 }, new[] { 600 + shift, 330 } };
             var img = new Image(W, H, 3);
             double[] lc = { 150, 70, 255 };
             for (int v = 0; v < H; v++)

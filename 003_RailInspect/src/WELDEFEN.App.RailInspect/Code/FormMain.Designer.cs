@@ -10,19 +10,39 @@ namespace WELDEFEN.App.RailInspect
         private Abeo.Controls.FlatPanel flatPanel1;
         private Abeo.Controls.FlatPanel flatPanel2;
         private Abeo.Controls.FlatPanel flatPanel3;
+        private Abeo.Controls.FlatPanel flatPanelLeft;
         private Abeo.Controls.FlatProgressBar vidProgress;
         private Abeo.Controls.FlatLabel lbVideo;
         private Abeo.Controls.AdvancedImageView imgView;
+        private Abeo.Controls.Roundable.RoundImageView imgFloor;
         private LotusAPI.Controls.LogView logView1;
         private Abeo.Controls.Roundable.RoundButton btNew;
         private Abeo.Controls.Roundable.RoundButton btOpen;
         private Abeo.Controls.Roundable.RoundButton btSave;
         private Abeo.Controls.Roundable.RoundButton btSettings;
+        private Abeo.Controls.Roundable.RoundButton btReference;
+        private Abeo.Controls.Roundable.RoundButton btInspect;
         private Abeo.Controls.Roundable.RoundButton btFirstVideo;
         private Abeo.Controls.Roundable.RoundButton btPrevVideo;
         private Abeo.Controls.Roundable.RoundButton btNextFrame;
         private Abeo.Controls.Roundable.RoundButton btNextVideo;
         private Abeo.Controls.Roundable.RoundButton btLastVideo;
+        private Abeo.Controls.FlatButton btAddROI;
+        private Abeo.Controls.FlatButton btRemoveROI;
+        private Abeo.Controls.FlatButton btAddMeasure;
+        private Abeo.Controls.FlatButton btRemoveMeasure;
+        private Abeo.Controls.FlatButton btAddFloorSegment;
+        private Abeo.Controls.FlatPanel flatPanelROI;
+        private Abeo.Controls.FlatLabel lbROITitle;
+        private Abeo.Controls.FlatPanel flatPanelMeasure;
+        private Abeo.Controls.FlatLabel lbMeasureTitle;
+        private Abeo.Controls.FlatPanel flatPanelError;
+        private Abeo.Controls.FlatLabel lbErrorTitle;
+        private Abeo.Controls.FlatPanel flatPanelFloor;
+        private Abeo.Controls.FlatLabel lbFloorTitle;
+        private Abeo.Controls.FlatListBox lbROI;
+        private Abeo.Controls.FlatListBox lbMeasure;
+        private Abeo.Controls.FlatListBox lbError;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -48,27 +68,50 @@ namespace WELDEFEN.App.RailInspect
             this.flatPanel1 = new Abeo.Controls.FlatPanel();
             this.flatPanel2 = new Abeo.Controls.FlatPanel();
             this.flatPanel3 = new Abeo.Controls.FlatPanel();
+            this.flatPanelLeft = new Abeo.Controls.FlatPanel();
             this.vidProgress = new Abeo.Controls.FlatProgressBar();
             this.lbVideo = new Abeo.Controls.FlatLabel();
             this.imgView = new Abeo.Controls.AdvancedImageView();
+            this.imgFloor = new Abeo.Controls.Roundable.RoundImageView();
             this.logView1 = new LotusAPI.Controls.LogView();
             this.btNew = new Abeo.Controls.Roundable.RoundButton();
             this.btOpen = new Abeo.Controls.Roundable.RoundButton();
             this.btSave = new Abeo.Controls.Roundable.RoundButton();
             this.btSettings = new Abeo.Controls.Roundable.RoundButton();
+            this.btReference = new Abeo.Controls.Roundable.RoundButton();
+            this.btInspect = new Abeo.Controls.Roundable.RoundButton();
             this.btFirstVideo = new Abeo.Controls.Roundable.RoundButton();
             this.btPrevVideo = new Abeo.Controls.Roundable.RoundButton();
             this.btNextFrame = new Abeo.Controls.Roundable.RoundButton();
             this.btNextVideo = new Abeo.Controls.Roundable.RoundButton();
             this.btLastVideo = new Abeo.Controls.Roundable.RoundButton();
+            this.btAddROI = new Abeo.Controls.FlatButton();
+            this.btRemoveROI = new Abeo.Controls.FlatButton();
+            this.btAddMeasure = new Abeo.Controls.FlatButton();
+            this.btRemoveMeasure = new Abeo.Controls.FlatButton();
+            this.btAddFloorSegment = new Abeo.Controls.FlatButton();
+            this.flatPanelROI = new Abeo.Controls.FlatPanel();
+            this.lbROITitle = new Abeo.Controls.FlatLabel();
+            this.flatPanelMeasure = new Abeo.Controls.FlatPanel();
+            this.lbMeasureTitle = new Abeo.Controls.FlatLabel();
+            this.flatPanelError = new Abeo.Controls.FlatPanel();
+            this.lbErrorTitle = new Abeo.Controls.FlatLabel();
+            this.flatPanelFloor = new Abeo.Controls.FlatPanel();
+            this.lbFloorTitle = new Abeo.Controls.FlatLabel();
+            this.lbROI = new Abeo.Controls.FlatListBox();
+            this.lbMeasure = new Abeo.Controls.FlatListBox();
+            this.lbError = new Abeo.Controls.FlatListBox();
             this.flatPanel1.SuspendLayout();
             this.flatPanel2.SuspendLayout();
             this.flatPanel3.SuspendLayout();
+            this.flatPanelLeft.SuspendLayout();
             this.SuspendLayout();
             // 
             // flatPanel1
             // 
             this.flatPanel1.BackColor = System.Drawing.Color.FromArgb(0, 22, 33);
+            this.flatPanel1.Controls.Add(this.btInspect);
+            this.flatPanel1.Controls.Add(this.btReference);
             this.flatPanel1.Controls.Add(this.btSettings);
             this.flatPanel1.Controls.Add(this.btSave);
             this.flatPanel1.Controls.Add(this.btOpen);
@@ -78,101 +121,298 @@ namespace WELDEFEN.App.RailInspect
             this.flatPanel1.Size = new System.Drawing.Size(1294, 35);
             this.flatPanel1.TabIndex = 0;
             // 
+            // btInspect
+            // 
+            this.btInspect.BackColor = System.Drawing.Color.Transparent;
+            this.btInspect.ContentBackColorMouseOver = System.Drawing.Color.FromArgb(0, 66, 77);
+            this.btInspect.Dock = System.Windows.Forms.DockStyle.Left;
+            this.btInspect.Font = new System.Drawing.Font("Segoe UI", 16F);
+            this.btInspect.ForeColor = System.Drawing.Color.FromArgb(145, 161, 161);
+            this.btInspect.Name = "btInspect";
+            this.btInspect.Size = new System.Drawing.Size(35, 35);
+            this.btInspect.TabIndex = 0;
+            this.btInspect.Text = "🔍";
+            this.btInspect.Click += new System.EventHandler(this.btInspect_Click);
+            // 
+            // btReference
+            // 
+            this.btReference.BackColor = System.Drawing.Color.Transparent;
+            this.btReference.ContentBackColorMouseOver = System.Drawing.Color.FromArgb(0, 66, 77);
+            this.btReference.Dock = System.Windows.Forms.DockStyle.Left;
+            this.btReference.Font = new System.Drawing.Font("Segoe UI", 16F);
+            this.btReference.ForeColor = System.Drawing.Color.FromArgb(145, 161, 161);
+            this.btReference.Name = "btReference";
+            this.btReference.Size = new System.Drawing.Size(35, 35);
+            this.btReference.TabIndex = 1;
+            this.btReference.Text = "📌";
+            this.btReference.Click += new System.EventHandler(this.btReference_Click);
+            // 
             // btSettings
             // 
             this.btSettings.BackColor = System.Drawing.Color.Transparent;
-            this.btSettings.BorderCorners = Abeo.Controls.Roundable.Corners.None;
-            this.btSettings.ContentBackColor = System.Drawing.Color.Transparent;
-            this.btSettings.ContentBackColorChecked = System.Drawing.Color.FromArgb(0, 142, 212);
-            this.btSettings.ContentBackColorMouseDown = System.Drawing.Color.FromArgb(0, 44, 55);
             this.btSettings.ContentBackColorMouseOver = System.Drawing.Color.FromArgb(0, 66, 77);
             this.btSettings.Dock = System.Windows.Forms.DockStyle.Left;
             this.btSettings.Font = new System.Drawing.Font("Segoe UI", 16F);
             this.btSettings.ForeColor = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btSettings.ForeColorChecked = System.Drawing.Color.FromArgb(0, 44, 55);
-            this.btSettings.ForeColorMouseDown = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btSettings.ForeColorMouseOver = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btSettings.ImageSizeMode = Abeo.Controls.Roundable.SizeMode.Normal;
-            this.btSettings.Location = new System.Drawing.Point(0, 0);
-            this.btSettings.Margin = new System.Windows.Forms.Padding(0);
             this.btSettings.Name = "btSettings";
             this.btSettings.Size = new System.Drawing.Size(35, 35);
-            this.btSettings.TabIndex = 0;
+            this.btSettings.TabIndex = 2;
             this.btSettings.Text = "⚙";
-            this.btSettings.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.btSettings.Click += new System.EventHandler(this.btSettings_Click);
             // 
             // btSave
             // 
             this.btSave.BackColor = System.Drawing.Color.Transparent;
-            this.btSave.BorderCorners = Abeo.Controls.Roundable.Corners.None;
-            this.btSave.ContentBackColor = System.Drawing.Color.Transparent;
-            this.btSave.ContentBackColorChecked = System.Drawing.Color.FromArgb(0, 142, 212);
-            this.btSave.ContentBackColorMouseDown = System.Drawing.Color.FromArgb(0, 44, 55);
             this.btSave.ContentBackColorMouseOver = System.Drawing.Color.FromArgb(0, 66, 77);
             this.btSave.Dock = System.Windows.Forms.DockStyle.Left;
             this.btSave.Font = new System.Drawing.Font("Segoe UI", 16F);
             this.btSave.ForeColor = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btSave.ForeColorChecked = System.Drawing.Color.FromArgb(0, 44, 55);
-            this.btSave.ForeColorMouseDown = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btSave.ForeColorMouseOver = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btSave.ImageSizeMode = Abeo.Controls.Roundable.SizeMode.Normal;
-            this.btSave.Location = new System.Drawing.Point(35, 0);
-            this.btSave.Margin = new System.Windows.Forms.Padding(0);
             this.btSave.Name = "btSave";
             this.btSave.Size = new System.Drawing.Size(35, 35);
-            this.btSave.TabIndex = 1;
+            this.btSave.TabIndex = 3;
             this.btSave.Text = "💾";
-            this.btSave.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.btSave.Click += new System.EventHandler(this.btSave_Click);
             // 
             // btOpen
             // 
             this.btOpen.BackColor = System.Drawing.Color.Transparent;
-            this.btOpen.BorderCorners = Abeo.Controls.Roundable.Corners.None;
-            this.btOpen.ContentBackColor = System.Drawing.Color.Transparent;
-            this.btOpen.ContentBackColorChecked = System.Drawing.Color.FromArgb(0, 142, 212);
-            this.btOpen.ContentBackColorMouseDown = System.Drawing.Color.FromArgb(0, 44, 55);
             this.btOpen.ContentBackColorMouseOver = System.Drawing.Color.FromArgb(0, 66, 77);
             this.btOpen.Dock = System.Windows.Forms.DockStyle.Left;
             this.btOpen.Font = new System.Drawing.Font("Segoe UI", 16F);
             this.btOpen.ForeColor = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btOpen.ForeColorChecked = System.Drawing.Color.FromArgb(0, 44, 55);
-            this.btOpen.ForeColorMouseDown = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btOpen.ForeColorMouseOver = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btOpen.ImageSizeMode = Abeo.Controls.Roundable.SizeMode.Normal;
-            this.btOpen.Location = new System.Drawing.Point(70, 0);
-            this.btOpen.Margin = new System.Windows.Forms.Padding(0);
             this.btOpen.Name = "btOpen";
             this.btOpen.Size = new System.Drawing.Size(35, 35);
-            this.btOpen.TabIndex = 2;
+            this.btOpen.TabIndex = 4;
             this.btOpen.Text = "📂";
-            this.btOpen.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.btOpen.Click += new System.EventHandler(this.btOpen_Click);
             // 
             // btNew
             // 
             this.btNew.BackColor = System.Drawing.Color.Transparent;
-            this.btNew.BorderCorners = Abeo.Controls.Roundable.Corners.None;
-            this.btNew.ContentBackColor = System.Drawing.Color.Transparent;
-            this.btNew.ContentBackColorChecked = System.Drawing.Color.FromArgb(0, 142, 212);
-            this.btNew.ContentBackColorMouseDown = System.Drawing.Color.FromArgb(0, 44, 55);
             this.btNew.ContentBackColorMouseOver = System.Drawing.Color.FromArgb(0, 66, 77);
             this.btNew.Dock = System.Windows.Forms.DockStyle.Left;
             this.btNew.Font = new System.Drawing.Font("Segoe UI", 16F);
             this.btNew.ForeColor = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btNew.ForeColorChecked = System.Drawing.Color.FromArgb(0, 44, 55);
-            this.btNew.ForeColorMouseDown = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btNew.ForeColorMouseOver = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btNew.ImageSizeMode = Abeo.Controls.Roundable.SizeMode.Normal;
-            this.btNew.Location = new System.Drawing.Point(105, 0);
-            this.btNew.Margin = new System.Windows.Forms.Padding(0);
             this.btNew.Name = "btNew";
             this.btNew.Size = new System.Drawing.Size(35, 35);
-            this.btNew.TabIndex = 3;
+            this.btNew.TabIndex = 5;
             this.btNew.Text = "📄";
-            this.btNew.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.btNew.Click += new System.EventHandler(this.btNew_Click);
+            // 
+            // flatPanelLeft
+            // 
+            this.flatPanelLeft.BackColor = System.Drawing.Color.FromArgb(0, 33, 44);
+            this.flatPanelLeft.Controls.Add(this.imgFloor);
+            this.flatPanelLeft.Controls.Add(this.flatPanelFloor);
+            this.flatPanelLeft.Controls.Add(this.lbError);
+            this.flatPanelLeft.Controls.Add(this.flatPanelError);
+            this.flatPanelLeft.Controls.Add(this.lbMeasure);
+            this.flatPanelLeft.Controls.Add(this.flatPanelMeasure);
+            this.flatPanelLeft.Controls.Add(this.lbROI);
+            this.flatPanelLeft.Controls.Add(this.flatPanelROI);
+            this.flatPanelLeft.Dock = System.Windows.Forms.DockStyle.Left;
+            this.flatPanelLeft.Name = "flatPanelLeft";
+            this.flatPanelLeft.Size = new System.Drawing.Size(320, 625);
+            this.flatPanelLeft.TabIndex = 4;
+            // 
+            // flatPanelROI
+            // 
+            this.flatPanelROI.BackColor = System.Drawing.Color.FromArgb(0, 22, 33);
+            this.flatPanelROI.Controls.Add(this.lbROITitle);
+            this.flatPanelROI.Controls.Add(this.btAddROI);
+            this.flatPanelROI.Controls.Add(this.btRemoveROI);
+            this.flatPanelROI.Dock = System.Windows.Forms.DockStyle.Top;
+            this.flatPanelROI.Name = "flatPanelROI";
+            this.flatPanelROI.Size = new System.Drawing.Size(320, 32);
+            this.flatPanelROI.TabIndex = 0;
+            // 
+            // lbROITitle
+            // 
+            this.lbROITitle.BackColor = System.Drawing.Color.Transparent;
+            this.lbROITitle.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lbROITitle.ForeColor = System.Drawing.Color.FromArgb(145, 161, 161);
+            this.lbROITitle.Name = "lbROITitle";
+            this.lbROITitle.TabIndex = 1;
+            this.lbROITitle.Text = "ROI";
+            this.lbROITitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // btAddROI
+            // 
+            this.btAddROI.BackColor = System.Drawing.Color.Transparent;
+            this.btAddROI.Dock = System.Windows.Forms.DockStyle.Right;
+            this.btAddROI.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btAddROI.ForeColor = System.Drawing.Color.FromArgb(239, 231, 212);
+            this.btAddROI.MouseOverBackColor = System.Drawing.Color.FromArgb(0, 142, 212);
+            this.btAddROI.Name = "btAddROI";
+            this.btAddROI.Size = new System.Drawing.Size(32, 32);
+            this.btAddROI.TabIndex = 2;
+            this.btAddROI.Text = "➕";
+            this.btAddROI.UseVisualStyleBackColor = false;
+            this.btAddROI.Click += new System.EventHandler(this.btAddROI_Click);
+            // 
+            // btRemoveROI
+            // 
+            this.btRemoveROI.BackColor = System.Drawing.Color.Transparent;
+            this.btRemoveROI.Dock = System.Windows.Forms.DockStyle.Right;
+            this.btRemoveROI.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btRemoveROI.ForeColor = System.Drawing.Color.FromArgb(239, 231, 212);
+            this.btRemoveROI.MouseOverBackColor = System.Drawing.Color.FromArgb(0, 142, 212);
+            this.btRemoveROI.Name = "btRemoveROI";
+            this.btRemoveROI.Size = new System.Drawing.Size(32, 32);
+            this.btRemoveROI.TabIndex = 3;
+            this.btRemoveROI.Text = "➖";
+            this.btRemoveROI.UseVisualStyleBackColor = false;
+            this.btRemoveROI.Click += new System.EventHandler(this.btRemoveROI_Click);
+            // 
+            // lbROI
+            // 
+            this.lbROI.BackColor = System.Drawing.Color.FromArgb(0, 33, 44);
+            this.lbROI.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.lbROI.Dock = System.Windows.Forms.DockStyle.Top;
+            this.lbROI.Font = new System.Drawing.Font("Segoe UI", 11F);
+            this.lbROI.ForeColor = System.Drawing.Color.FromArgb(239, 231, 212);
+            this.lbROI.IntegralHeight = false;
+            this.lbROI.Name = "lbROI";
+            this.lbROI.Size = new System.Drawing.Size(320, 130);
+            this.lbROI.TabIndex = 4;
+            this.lbROI.DoubleClick += new System.EventHandler(this.lbROI_DoubleClick);
+            // 
+            // flatPanelMeasure
+            // 
+            this.flatPanelMeasure.BackColor = System.Drawing.Color.FromArgb(0, 22, 33);
+            this.flatPanelMeasure.Controls.Add(this.lbMeasureTitle);
+            this.flatPanelMeasure.Controls.Add(this.btAddMeasure);
+            this.flatPanelMeasure.Controls.Add(this.btRemoveMeasure);
+            this.flatPanelMeasure.Dock = System.Windows.Forms.DockStyle.Top;
+            this.flatPanelMeasure.Name = "flatPanelMeasure";
+            this.flatPanelMeasure.Size = new System.Drawing.Size(320, 32);
+            this.flatPanelMeasure.TabIndex = 5;
+            // 
+            // lbMeasureTitle
+            // 
+            this.lbMeasureTitle.BackColor = System.Drawing.Color.Transparent;
+            this.lbMeasureTitle.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lbMeasureTitle.ForeColor = System.Drawing.Color.FromArgb(145, 161, 161);
+            this.lbMeasureTitle.Name = "lbMeasureTitle";
+            this.lbMeasureTitle.TabIndex = 6;
+            this.lbMeasureTitle.Text = "Measures";
+            this.lbMeasureTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // btAddMeasure
+            // 
+            this.btAddMeasure.BackColor = System.Drawing.Color.Transparent;
+            this.btAddMeasure.Dock = System.Windows.Forms.DockStyle.Right;
+            this.btAddMeasure.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btAddMeasure.ForeColor = System.Drawing.Color.FromArgb(239, 231, 212);
+            this.btAddMeasure.MouseOverBackColor = System.Drawing.Color.FromArgb(0, 142, 212);
+            this.btAddMeasure.Name = "btAddMeasure";
+            this.btAddMeasure.Size = new System.Drawing.Size(32, 32);
+            this.btAddMeasure.TabIndex = 7;
+            this.btAddMeasure.Text = "➕";
+            this.btAddMeasure.UseVisualStyleBackColor = false;
+            this.btAddMeasure.Click += new System.EventHandler(this.btAddMeasure_Click);
+            // 
+            // btRemoveMeasure
+            // 
+            this.btRemoveMeasure.BackColor = System.Drawing.Color.Transparent;
+            this.btRemoveMeasure.Dock = System.Windows.Forms.DockStyle.Right;
+            this.btRemoveMeasure.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btRemoveMeasure.ForeColor = System.Drawing.Color.FromArgb(239, 231, 212);
+            this.btRemoveMeasure.MouseOverBackColor = System.Drawing.Color.FromArgb(0, 142, 212);
+            this.btRemoveMeasure.Name = "btRemoveMeasure";
+            this.btRemoveMeasure.Size = new System.Drawing.Size(32, 32);
+            this.btRemoveMeasure.TabIndex = 8;
+            this.btRemoveMeasure.Text = "➖";
+            this.btRemoveMeasure.UseVisualStyleBackColor = false;
+            this.btRemoveMeasure.Click += new System.EventHandler(this.btRemoveMeasure_Click);
+            // 
+            // lbMeasure
+            // 
+            this.lbMeasure.BackColor = System.Drawing.Color.FromArgb(0, 33, 44);
+            this.lbMeasure.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.lbMeasure.Dock = System.Windows.Forms.DockStyle.Top;
+            this.lbMeasure.Font = new System.Drawing.Font("Segoe UI", 11F);
+            this.lbMeasure.ForeColor = System.Drawing.Color.FromArgb(239, 231, 212);
+            this.lbMeasure.IntegralHeight = false;
+            this.lbMeasure.Name = "lbMeasure";
+            this.lbMeasure.Size = new System.Drawing.Size(320, 110);
+            this.lbMeasure.TabIndex = 9;
+            this.lbMeasure.DoubleClick += new System.EventHandler(this.lbMeasure_DoubleClick);
+            // 
+            // flatPanelError
+            // 
+            this.flatPanelError.BackColor = System.Drawing.Color.FromArgb(0, 22, 33);
+            this.flatPanelError.Controls.Add(this.lbErrorTitle);
+            this.flatPanelError.Dock = System.Windows.Forms.DockStyle.Top;
+            this.flatPanelError.Name = "flatPanelError";
+            this.flatPanelError.Size = new System.Drawing.Size(320, 32);
+            this.flatPanelError.TabIndex = 10;
+            // 
+            // lbErrorTitle
+            // 
+            this.lbErrorTitle.BackColor = System.Drawing.Color.Transparent;
+            this.lbErrorTitle.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lbErrorTitle.ForeColor = System.Drawing.Color.FromArgb(145, 161, 161);
+            this.lbErrorTitle.Name = "lbErrorTitle";
+            this.lbErrorTitle.TabIndex = 11;
+            this.lbErrorTitle.Text = "Errors";
+            this.lbErrorTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // lbError
+            // 
+            this.lbError.BackColor = System.Drawing.Color.FromArgb(0, 33, 44);
+            this.lbError.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.lbError.Dock = System.Windows.Forms.DockStyle.Top;
+            this.lbError.Font = new System.Drawing.Font("Segoe UI", 11F);
+            this.lbError.ForeColor = System.Drawing.Color.FromArgb(239, 231, 212);
+            this.lbError.IntegralHeight = false;
+            this.lbError.Name = "lbError";
+            this.lbError.Size = new System.Drawing.Size(320, 130);
+            this.lbError.TabIndex = 12;
+            this.lbError.DoubleClick += new System.EventHandler(this.lbError_DoubleClick);
+            // 
+            // flatPanelFloor
+            // 
+            this.flatPanelFloor.BackColor = System.Drawing.Color.FromArgb(0, 22, 33);
+            this.flatPanelFloor.Controls.Add(this.lbFloorTitle);
+            this.flatPanelFloor.Controls.Add(this.btAddFloorSegment);
+            this.flatPanelFloor.Dock = System.Windows.Forms.DockStyle.Top;
+            this.flatPanelFloor.Name = "flatPanelFloor";
+            this.flatPanelFloor.Size = new System.Drawing.Size(320, 32);
+            this.flatPanelFloor.TabIndex = 13;
+            // 
+            // lbFloorTitle
+            // 
+            this.lbFloorTitle.BackColor = System.Drawing.Color.Transparent;
+            this.lbFloorTitle.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lbFloorTitle.ForeColor = System.Drawing.Color.FromArgb(145, 161, 161);
+            this.lbFloorTitle.Name = "lbFloorTitle";
+            this.lbFloorTitle.TabIndex = 14;
+            this.lbFloorTitle.Text = "Floor";
+            this.lbFloorTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // btAddFloorSegment
+            // 
+            this.btAddFloorSegment.BackColor = System.Drawing.Color.Transparent;
+            this.btAddFloorSegment.Dock = System.Windows.Forms.DockStyle.Right;
+            this.btAddFloorSegment.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btAddFloorSegment.ForeColor = System.Drawing.Color.FromArgb(239, 231, 212);
+            this.btAddFloorSegment.MouseOverBackColor = System.Drawing.Color.FromArgb(0, 142, 212);
+            this.btAddFloorSegment.Name = "btAddFloorSegment";
+            this.btAddFloorSegment.Size = new System.Drawing.Size(32, 32);
+            this.btAddFloorSegment.TabIndex = 15;
+            this.btAddFloorSegment.Text = "➕";
+            this.btAddFloorSegment.UseVisualStyleBackColor = false;
+            this.btAddFloorSegment.Click += new System.EventHandler(this.btAddFloorSegment_Click);
+            // 
+            // imgFloor
+            // 
+            this.imgFloor.BackColor = System.Drawing.Color.Transparent;
+            this.imgFloor.ContentBackColor = System.Drawing.Color.FromArgb(0, 44, 55);
+            this.imgFloor.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.imgFloor.ImageSizeMode = Abeo.Controls.Roundable.SizeMode.Original;
+            this.imgFloor.Name = "imgFloor";
+            this.imgFloor.TabIndex = 20;
             // 
             // flatPanel2
             // 
@@ -192,6 +432,9 @@ namespace WELDEFEN.App.RailInspect
             this.imgView.EnableZoomPan = false;
             this.imgView.Name = "imgView";
             this.imgView.TabIndex = 0;
+            this.imgView.MouseDown += new Abeo.Controls.AdvancedImageView.MouseEventHandler(this.imgView_MouseDown);
+            this.imgView.MouseMove += new Abeo.Controls.AdvancedImageView.MouseEventHandler(this.imgView_MouseMove);
+            this.imgView.MouseWheel += new Abeo.Controls.AdvancedImageView.MouseEventHandler(this.imgView_MouseWheel);
             // 
             // vidProgress
             // 
@@ -205,7 +448,7 @@ namespace WELDEFEN.App.RailInspect
             0,
             0});
             this.vidProgress.Name = "vidProgress";
-            this.vidProgress.Size = new System.Drawing.Size(1294, 12);
+            this.vidProgress.Size = new System.Drawing.Size(974, 12);
             this.vidProgress.TabIndex = 1;
             this.vidProgress.ValueChangedEvent += new Abeo.Controls.FlatProgressBar.ValueChangedEventHandler(this.vidProgress_ValueChangedEvent);
             // 
@@ -220,127 +463,72 @@ namespace WELDEFEN.App.RailInspect
             this.flatPanel3.Controls.Add(this.btFirstVideo);
             this.flatPanel3.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.flatPanel3.Name = "flatPanel3";
-            this.flatPanel3.Size = new System.Drawing.Size(1294, 35);
+            this.flatPanel3.Size = new System.Drawing.Size(974, 35);
             this.flatPanel3.TabIndex = 2;
             // 
             // btLastVideo
             // 
             this.btLastVideo.BackColor = System.Drawing.Color.Transparent;
-            this.btLastVideo.BorderCorners = Abeo.Controls.Roundable.Corners.None;
-            this.btLastVideo.ContentBackColor = System.Drawing.Color.Transparent;
-            this.btLastVideo.ContentBackColorChecked = System.Drawing.Color.FromArgb(0, 142, 212);
-            this.btLastVideo.ContentBackColorMouseDown = System.Drawing.Color.FromArgb(0, 44, 55);
             this.btLastVideo.ContentBackColorMouseOver = System.Drawing.Color.FromArgb(0, 66, 77);
             this.btLastVideo.Dock = System.Windows.Forms.DockStyle.Left;
             this.btLastVideo.Font = new System.Drawing.Font("Segoe UI", 14F);
             this.btLastVideo.ForeColor = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btLastVideo.ForeColorChecked = System.Drawing.Color.FromArgb(0, 44, 55);
-            this.btLastVideo.ForeColorMouseDown = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btLastVideo.ForeColorMouseOver = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btLastVideo.ImageSizeMode = Abeo.Controls.Roundable.SizeMode.Normal;
-            this.btLastVideo.Location = new System.Drawing.Point(0, 0);
-            this.btLastVideo.Margin = new System.Windows.Forms.Padding(0);
             this.btLastVideo.Name = "btLastVideo";
             this.btLastVideo.Size = new System.Drawing.Size(35, 35);
             this.btLastVideo.TabIndex = 0;
             this.btLastVideo.Text = "⏭";
-            this.btLastVideo.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.btLastVideo.Click += new System.EventHandler(this.btLastVideo_Click);
             // 
             // btNextVideo
             // 
             this.btNextVideo.BackColor = System.Drawing.Color.Transparent;
-            this.btNextVideo.BorderCorners = Abeo.Controls.Roundable.Corners.None;
-            this.btNextVideo.ContentBackColor = System.Drawing.Color.Transparent;
-            this.btNextVideo.ContentBackColorChecked = System.Drawing.Color.FromArgb(0, 142, 212);
-            this.btNextVideo.ContentBackColorMouseDown = System.Drawing.Color.FromArgb(0, 44, 55);
             this.btNextVideo.ContentBackColorMouseOver = System.Drawing.Color.FromArgb(0, 66, 77);
             this.btNextVideo.Dock = System.Windows.Forms.DockStyle.Left;
             this.btNextVideo.Font = new System.Drawing.Font("Segoe UI", 14F);
             this.btNextVideo.ForeColor = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btNextVideo.ForeColorChecked = System.Drawing.Color.FromArgb(0, 44, 55);
-            this.btNextVideo.ForeColorMouseDown = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btNextVideo.ForeColorMouseOver = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btNextVideo.ImageSizeMode = Abeo.Controls.Roundable.SizeMode.Normal;
-            this.btNextVideo.Location = new System.Drawing.Point(35, 0);
-            this.btNextVideo.Margin = new System.Windows.Forms.Padding(0);
             this.btNextVideo.Name = "btNextVideo";
             this.btNextVideo.Size = new System.Drawing.Size(35, 35);
             this.btNextVideo.TabIndex = 1;
             this.btNextVideo.Text = "⏩";
-            this.btNextVideo.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.btNextVideo.Click += new System.EventHandler(this.btNextVideo_Click);
             // 
             // btNextFrame
             // 
             this.btNextFrame.BackColor = System.Drawing.Color.Transparent;
-            this.btNextFrame.BorderCorners = Abeo.Controls.Roundable.Corners.None;
-            this.btNextFrame.ContentBackColor = System.Drawing.Color.Transparent;
-            this.btNextFrame.ContentBackColorChecked = System.Drawing.Color.FromArgb(0, 142, 212);
-            this.btNextFrame.ContentBackColorMouseDown = System.Drawing.Color.FromArgb(0, 44, 55);
             this.btNextFrame.ContentBackColorMouseOver = System.Drawing.Color.FromArgb(0, 66, 77);
             this.btNextFrame.Dock = System.Windows.Forms.DockStyle.Left;
             this.btNextFrame.Font = new System.Drawing.Font("Segoe UI", 14F);
             this.btNextFrame.ForeColor = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btNextFrame.ForeColorChecked = System.Drawing.Color.FromArgb(0, 44, 55);
-            this.btNextFrame.ForeColorMouseDown = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btNextFrame.ForeColorMouseOver = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btNextFrame.ImageSizeMode = Abeo.Controls.Roundable.SizeMode.Normal;
-            this.btNextFrame.Location = new System.Drawing.Point(70, 0);
-            this.btNextFrame.Margin = new System.Windows.Forms.Padding(0);
             this.btNextFrame.Name = "btNextFrame";
             this.btNextFrame.Size = new System.Drawing.Size(35, 35);
             this.btNextFrame.TabIndex = 2;
             this.btNextFrame.Text = "▶";
-            this.btNextFrame.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.btNextFrame.Click += new System.EventHandler(this.btNextFrame_Click);
             // 
             // btPrevVideo
             // 
             this.btPrevVideo.BackColor = System.Drawing.Color.Transparent;
-            this.btPrevVideo.BorderCorners = Abeo.Controls.Roundable.Corners.None;
-            this.btPrevVideo.ContentBackColor = System.Drawing.Color.Transparent;
-            this.btPrevVideo.ContentBackColorChecked = System.Drawing.Color.FromArgb(0, 142, 212);
-            this.btPrevVideo.ContentBackColorMouseDown = System.Drawing.Color.FromArgb(0, 44, 55);
             this.btPrevVideo.ContentBackColorMouseOver = System.Drawing.Color.FromArgb(0, 66, 77);
             this.btPrevVideo.Dock = System.Windows.Forms.DockStyle.Left;
             this.btPrevVideo.Font = new System.Drawing.Font("Segoe UI", 14F);
             this.btPrevVideo.ForeColor = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btPrevVideo.ForeColorChecked = System.Drawing.Color.FromArgb(0, 44, 55);
-            this.btPrevVideo.ForeColorMouseDown = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btPrevVideo.ForeColorMouseOver = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btPrevVideo.ImageSizeMode = Abeo.Controls.Roundable.SizeMode.Normal;
-            this.btPrevVideo.Location = new System.Drawing.Point(105, 0);
-            this.btPrevVideo.Margin = new System.Windows.Forms.Padding(0);
             this.btPrevVideo.Name = "btPrevVideo";
             this.btPrevVideo.Size = new System.Drawing.Size(35, 35);
             this.btPrevVideo.TabIndex = 3;
             this.btPrevVideo.Text = "⏪";
-            this.btPrevVideo.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.btPrevVideo.Click += new System.EventHandler(this.btPrevVideo_Click);
             // 
             // btFirstVideo
             // 
             this.btFirstVideo.BackColor = System.Drawing.Color.Transparent;
-            this.btFirstVideo.BorderCorners = Abeo.Controls.Roundable.Corners.None;
-            this.btFirstVideo.ContentBackColor = System.Drawing.Color.Transparent;
-            this.btFirstVideo.ContentBackColorChecked = System.Drawing.Color.FromArgb(0, 142, 212);
-            this.btFirstVideo.ContentBackColorMouseDown = System.Drawing.Color.FromArgb(0, 44, 55);
             this.btFirstVideo.ContentBackColorMouseOver = System.Drawing.Color.FromArgb(0, 66, 77);
             this.btFirstVideo.Dock = System.Windows.Forms.DockStyle.Left;
             this.btFirstVideo.Font = new System.Drawing.Font("Segoe UI", 14F);
             this.btFirstVideo.ForeColor = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btFirstVideo.ForeColorChecked = System.Drawing.Color.FromArgb(0, 44, 55);
-            this.btFirstVideo.ForeColorMouseDown = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btFirstVideo.ForeColorMouseOver = System.Drawing.Color.FromArgb(145, 161, 161);
-            this.btFirstVideo.ImageSizeMode = Abeo.Controls.Roundable.SizeMode.Normal;
-            this.btFirstVideo.Location = new System.Drawing.Point(140, 0);
-            this.btFirstVideo.Margin = new System.Windows.Forms.Padding(0);
             this.btFirstVideo.Name = "btFirstVideo";
             this.btFirstVideo.Size = new System.Drawing.Size(35, 35);
             this.btFirstVideo.TabIndex = 4;
             this.btFirstVideo.Text = "⏮";
-            this.btFirstVideo.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.btFirstVideo.Click += new System.EventHandler(this.btFirstVideo_Click);
             // 
             // lbVideo
@@ -376,6 +564,7 @@ namespace WELDEFEN.App.RailInspect
             this.BackColor = System.Drawing.Color.FromArgb(0, 33, 44);
             this.ClientSize = new System.Drawing.Size(1294, 860);
             this.Controls.Add(this.flatPanel2);
+            this.Controls.Add(this.flatPanelLeft);
             this.Controls.Add(this.flatPanel1);
             this.Controls.Add(this.logView1);
             this.Font = new System.Drawing.Font("Segoe UI", 12F);
@@ -384,6 +573,7 @@ namespace WELDEFEN.App.RailInspect
             this.flatPanel1.ResumeLayout(false);
             this.flatPanel2.ResumeLayout(false);
             this.flatPanel3.ResumeLayout(false);
+            this.flatPanelLeft.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using LotusAPI;
 using LotusAPI.Controls;
@@ -171,6 +172,10 @@ namespace WELDEFEN.App.RailInspect
 {
     public partial class FormMain : Form
     {
+        FrameResult _result = null;
+        RectangleRegion _crrRegion = null;
+        int _roiWidth = 100;
+
         public FormMain()
         {
             InitializeComponent();
@@ -211,26 +216,84 @@ namespace WELDEFEN.App.RailInspect
 
         private void ShowResult()
         {
+            _result = Global.CurrentImg == null ? null : Processing.Inspect(Global.CurrentImg, true);
+            Redraw();
+            DrawFloor();
+        }
+
+        /// <summary>The frame with the last result: each ROI (shifted where it shifts), its stripe and each measure; the region being drawn.</summary>
+        private void Redraw()
+        {
             if (Global.CurrentImg == null)
             {
                 imgView.SetImage(null);
                 return;
             }
             var viz = Global.CurrentImg.Clone() as Image;
-            var result = Processing.Inspect(Global.CurrentImg, true);
-            foreach (var s in result.Stripes)
+            foreach (var s in _result.Stripes)
             {
                 s.ROI.Draw(viz, Color.Lime, 2, true);
                 viz.Plot(s.Stripe, Color.Lime);
                 viz.DrawText(s.Name, 16, s.ROI.P1, Color.Lime);
             }
-            foreach (var m in result.Measures)
+            foreach (var m in _result.Measures)
             {
                 var color = m.OK ? Color.Lime : Color.Red;
                 viz.DrawLine(m.P0, m.P1, color, 2);
                 viz.DrawText($"{m.Name}: {m.Value:0.00}{m.Unit}", 16, (m.P0 + m.P1) / 2, color);
             }
+            if (_crrRegion != null && _crrRegion.Area > 10) _crrRegion.Draw(viz, Color.Magenta, 1, true);
             imgView.SetImage(viz);
+        }
+
+        /// <summary>The floor image with its segments and a mark where the segment that holds the current time puts it.</summary>
+        private void DrawFloor()
+        {
+            if (Global.Prj.FloorImage == null)
+            {
+                imgFloor.SetImage(null);
+                return;
+            }
+            var floor = Global.Prj.FloorImage.ToBGR();
+            foreach (var seg in Global.Prj.FloorSegments) floor.DrawLine(seg.P0, seg.P1, Color.Magenta, 2);
+            if (Global.Prj.Videos.CurrentVideoCap != null)
+            {
+                var time = Global.Prj.Videos.CurrentTimeMs / 1000.0;
+                var seg = Global.Prj.FloorSegments.Find(x => x.StartTime <= time && time <= x.EndTime);
+                if (seg != null) floor.DrawCircle(seg.CalcPos(time), 8, Color.Lime, -1);
+            }
+            imgFloor.SetImage(floor);
+        }
+
+        private void ReinitLists()
+        {
+            lbROI.Items.Clear();
+            lbROI.Items.AddRange(Global.Prj.ROIs.ToArray());
+            lbMeasure.Items.Clear();
+            lbMeasure.Items.AddRange(Global.Prj.Measures.ToArray());
+            lbError.Items.Clear();
+            lbError.Items.AddRange(Global.Prj.ErrorResults.ToArray());
+        }
+
+        /// <summary>Failing results joined into segments while each follows the segment's last one by no more than merge_ms.</summary>
+        private static List<ErrorSegment> MergeErrors(List<SimpleFrameResult> results, double merge_ms)
+        {
+            var segments = new List<ErrorSegment>();
+            ErrorSegment open = null;
+            foreach (var r in results.FindAll(x => !x.OK))
+            {
+                if (open == null || r.T - open.ET > merge_ms)
+                {
+                    open = new ErrorSegment() { V = r.V, SF = r.F, EF = r.F, ST = r.T, ET = r.T };
+                    segments.Add(open);
+                }
+                else
+                {
+                    open.EF = r.F;
+                    open.ET = r.T;
+                }
+            }
+            return segments;
         }
 
         private void btNew_Click(object sender, EventArgs e)
@@ -239,6 +302,7 @@ namespace WELDEFEN.App.RailInspect
             {
                 Global.Prj = new ProjectData();
                 Global.Prj.Init();
+                ReinitLists();
                 ShowFirstFrame();
             }
             catch (Exception ex)
@@ -255,6 +319,7 @@ namespace WELDEFEN.App.RailInspect
                 if (path == "") return;
                 Global.Prj = JsonUtils.Read<ProjectData>(Json.ReadFromFile(path));
                 Global.Prj.Init();
+                ReinitLists();
                 Logger.Info("Project loaded: " + path);
                 ShowFirstFrame();
             }
@@ -358,6 +423,218 @@ namespace WELDEFEN.App.RailInspect
             {
                 Global.Prj.Videos.GotoLastVideo();
                 ShowCurrentFrame();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void imgView_MouseDown(Abeo.Controls.AdvancedImageView sender, Abeo.Controls.AdvancedImageView.MouseEventArgs e)
+        {
+            if (Global.CurrentImg == null || e.Button != MouseButtons.Left) return;
+            _crrRegion = new RectangleRegion(e.LocationF, e.LocationF, _roiWidth);
+        }
+
+        private void imgView_MouseMove(Abeo.Controls.AdvancedImageView sender, Abeo.Controls.AdvancedImageView.MouseEventArgs e)
+        {
+            try
+            {
+                if (_crrRegion == null || e.Button != MouseButtons.Left) return;
+                _crrRegion.P2 = e.LocationF;
+                Redraw();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void imgView_MouseWheel(object sender, Abeo.Controls.AdvancedImageView.MouseEventArgs e)
+        {
+            try
+            {
+                _roiWidth = Math.Max(10, Math.Min(500, _roiWidth + (e.Delta > 0 ? 5 : -5)));
+                if (_crrRegion == null) return;
+                _crrRegion.Width = _roiWidth;
+                Redraw();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void btAddROI_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (_crrRegion == null || _crrRegion.Area < 100) return;
+                var region = new MeasureRegion(_crrRegion);
+                if (!DialogUtils.ShowObjectPropertyDialog(region, "ROI")) return;
+                Global.Prj.ROIs.Add(region);
+                lbROI.Items.Add(region);
+                _crrRegion = null;
+                ShowResult();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void btRemoveROI_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                int idx = lbROI.SelectedIndex;
+                if (idx < 0 || !DialogUtils.AskForConfirmation("Are you sure you want to remove the selected ROI?")) return;
+                Global.Prj.ROIs.RemoveAt(idx);
+                lbROI.Items.RemoveAt(idx);
+                ShowResult();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void lbROI_DoubleClick(object sender, EventArgs e)
+        {
+            try
+            {
+                int idx = lbROI.SelectedIndex;
+                if (idx < 0) return;
+                DialogUtils.ShowObjectPropertyDialog(Global.Prj.ROIs[idx], "ROI");
+                lbROI.Items[idx] = Global.Prj.ROIs[idx];
+                ShowResult();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void btReference_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (Global.CurrentImg == null) return;
+                Processing.Inspect(Global.CurrentImg, false);
+                Logger.Info("Reference: " + string.Join(", ", Global.Prj.ROIs.Select(x => $"{x.Name} {x.RefPoint}")));
+                ShowResult();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void btAddMeasure_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var m = new Measure();
+                if (!DialogUtils.ShowObjectPropertyDialog(m, "Measure")) return;
+                Global.Prj.Measures.Add(m);
+                lbMeasure.Items.Add(m);
+                ShowResult();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void btRemoveMeasure_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                int idx = lbMeasure.SelectedIndex;
+                if (idx < 0 || !DialogUtils.AskForConfirmation("Are you sure you want to remove the selected measure?")) return;
+                Global.Prj.Measures.RemoveAt(idx);
+                lbMeasure.Items.RemoveAt(idx);
+                ShowResult();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void lbMeasure_DoubleClick(object sender, EventArgs e)
+        {
+            try
+            {
+                int idx = lbMeasure.SelectedIndex;
+                if (idx < 0) return;
+                DialogUtils.ShowObjectPropertyDialog(Global.Prj.Measures[idx], "Measure");
+                lbMeasure.Items[idx] = Global.Prj.Measures[idx];
+                ShowResult();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void btInspect_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var prj = Global.Prj;
+                var results = new List<SimpleFrameResult>();
+                var errors = new List<ErrorSegment>();
+                FormWorkingProgress.DoWork("Inspecting videos", () =>
+                {
+                    for (int i = 0; i < prj.Videos.Count; i++)
+                    {
+                        var video_results = Processing.InspectVideo(i, System.Threading.CancellationToken.None) ?? new List<SimpleFrameResult>();
+                        results.AddRange(video_results);
+                        errors.AddRange(MergeErrors(video_results, prj.ErrorFragmentMergeTimeMs));
+                    }
+                });
+                prj.Results = results;
+                prj.ErrorResults = errors;
+                ReinitLists();
+                Logger.Info($"Inspection done: {results.Count} frames, {errors.Count} error segments");
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void lbError_DoubleClick(object sender, EventArgs e)
+        {
+            try
+            {
+                int idx = lbError.SelectedIndex;
+                if (idx < 0) return;
+                var seg = Global.Prj.ErrorResults[idx];
+                Global.Prj.Videos.Goto(seg.V, seg.SF);
+                ShowCurrentFrame();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message);
+            }
+        }
+
+        private void btAddFloorSegment_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var last = Global.Prj.FloorSegments.LastOrDefault();
+                var seg = new FloorSegment();
+                if (last != null)
+                {
+                    seg.P0 = last.P1;
+                    seg.StartTime = last.EndTime;
+                }
+                if (!DialogUtils.ShowObjectPropertyDialog(seg, "Floor segment")) return;
+                Global.Prj.FloorSegments.Add(seg);
+                DrawFloor();
             }
             catch (Exception ex)
             {
