@@ -175,6 +175,9 @@ namespace LotusAPI
 
     public static class DialogUtils
     {
+        public static void ShowInfoMsg(string message) { MessageBox.Show(message, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information); }
+        public static void ShowErrMsg(string message) { MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+
         public static bool AskForConfirmation(string message)
         {
             return MessageBox.Show(message, "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;

@@ -56,6 +56,7 @@ namespace LotusAPI.Controls
         {
             public string Name { get; set; } = "";
             public List<PointF> Points { get; set; } = new List<PointF>();
+            public int Count { get { return Points.Count; } }
 
             public Series() { }
             public Series(string name) { Name = name; }

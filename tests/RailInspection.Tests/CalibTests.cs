@@ -33,7 +33,7 @@ namespace RailInspection.Tests
         public static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o); }
         public static void Set(object o, string name, object value) { o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value); }
 
-        /// <summary>Runs the action and answers the modal window it opens, after edit on a property dialog's object.</summary>
+        /// <summary>Runs the action and answers each modal window it opens, after edit on a property dialog's object.</summary>
         public static void Answer(System.Windows.Forms.DialogResult result, Action action, Action<object> edit = null)
         {
             using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
@@ -42,7 +42,6 @@ namespace RailInspection.Tests
                 {
                     var dlg = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.Modal);
                     if (dlg == null) return;
-                    timer.Stop();
                     var grid = dlg.Controls.OfType<System.Windows.Forms.PropertyGrid>().FirstOrDefault();
                     if (grid != null) edit?.Invoke(grid.SelectedObject);
                     dlg.DialogResult = result;

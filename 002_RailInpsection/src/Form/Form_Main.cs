@@ -246,7 +246,7 @@ namespace WELDEFEN.App.RailInspection.UI
                 if (path == "") return;
 
                 var path2 = path.Replace(".csv", "_TOTAL.csv");
-                string unit = (Global.MeasurementUnit)Global.Setting.Unit == Global.MeasurementUnit.MM ? "mm" : "in";
+                string unit = (Global.MeasurementUnit)Global.Setting.Unit == Global.MeasurementUnit.Millimeter ? "mm" : "in";
 
                 // Output result file
                 {
@@ -382,6 +382,7 @@ namespace WELDEFEN.App.RailInspection.UI
             try
             {
                 _uiRoiSetting.LoadConfig();
+                _uiFloorConfig.ReinitList();
             }
             catch(Exception excep)
             {
