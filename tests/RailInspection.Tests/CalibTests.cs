@@ -34,7 +34,7 @@ namespace RailInspection.Tests
         public static void Set(object o, string name, object value) { o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value); }
 
         /// <summary>Runs the action and answers each modal window it opens, after edit on a property dialog's object.</summary>
-        public static void Answer(System.Windows.Forms.DialogResult result, Action action, Action<object> edit = null)
+        public static void Answer(System.Windows.Forms.DialogResult result, Action action, Action<object> edit = null, string file = null)
         {
             using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
@@ -44,7 +44,13 @@ namespace RailInspection.Tests
                     if (dlg == null) return;
                     var grid = dlg.Controls.OfType<System.Windows.Forms.PropertyGrid>().FirstOrDefault();
                     if (grid != null) edit?.Invoke(grid.SelectedObject);
-                    dlg.DialogResult = result;
+                    var name = file == null ? null : dlg.Controls.OfType<System.Windows.Forms.ComboBox>().FirstOrDefault(c => c.GetType() == typeof(System.Windows.Forms.ComboBox) && c.DropDownStyle == System.Windows.Forms.ComboBoxStyle.DropDown);
+                    if (name == null) dlg.DialogResult = result;
+                    else
+                    {
+                        name.Text = file;
+                        ((System.Windows.Forms.Button)dlg.AcceptButton).PerformClick();
+                    }
                 };
                 timer.Start();
                 action();

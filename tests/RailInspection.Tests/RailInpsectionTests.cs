@@ -14,7 +14,10 @@ namespace RailInspection.Tests
     /// <summary>Rail inspection v1 (002): screens, Detector, calibration, settings, configuration, floor and log.</summary>
     public class RailInpsectionTests
     {
-        public RailInpsectionTests()
+        public RailInpsectionTests() { Reset(); }
+
+        /// <summary>A fresh v1 session: no configuration, videos, settings or calibration.</summary>
+        internal static void Reset()
         {
             GC.KeepAlive(LogCapture.Instance);
             V1.Global.Data = new V1.Data();
@@ -47,7 +50,7 @@ namespace RailInspection.Tests
             var ui = new RoiSettingUI { Image = Render.Rail(100) };
             AddRoi(ui, "L", 252, 320, 268, 240);
             AddRoi(ui, "R", 372, 240, 388, 320);
-            Priv.Answer(DialogResult.OK, () => Click(ui, "btAddMeasurement_Click"), o => { var m = (V1.Measurement)o; m.Name = "W"; m.Source = "L"; m.Target = "R"; m.MinValue = 110; m.MaxValue = 130; });
+            Priv.Answer(DialogResult.OK, () => Click(ui, "btAddMeasurement_Click"), o => { var m = (V1.Measurement)o; m.Name = "W"; m.Source = "L"; m.Target = "R"; m.MinValue = 115; m.MaxValue = 125; });
             return ui;
         }
 

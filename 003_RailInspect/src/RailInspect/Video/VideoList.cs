@@ -315,7 +315,14 @@ namespace WELDEFEN.App.RailInspect
 
         public void InitGraphs()
         {
-           
+            var names = WELDEFEN.App.RailInspection.Global.Measurements.Select(x => x.Name).ToList();
+            foreach (var video in VideoFiles)
+            {
+                video.GraphSeries.Clear();
+                video.GraphSeries.AddRange(names.Select(x => new Graph.Series(x)));
+                video.GraphSeries.AddRange(names.Select(x => new Graph.Series(x + "_Error")));
+                video.ErrorList.Clear();
+            }
         }
     }
 }
