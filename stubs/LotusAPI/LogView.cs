@@ -51,13 +51,15 @@ namespace LotusAPI.Controls
     public class LogViewLogger : Logger
     {
         readonly LogView _view;
+        readonly int _thread = System.Threading.Thread.CurrentThread.ManagedThreadId;
         public LogViewLogger(LogView view) { _view = view; }
 
+        /// <summary>On the view's thread; from another thread once the view has its window.</summary>
         public override void Write(LogLevel level, string message)
         {
             if (_view.IsDisposed) return;
-            if (_view.InvokeRequired) _view.BeginInvoke(new Action(() => _view.AppendLog(level, message)));
-            else _view.AppendLog(level, message);
+            if (_view.IsHandleCreated && _view.InvokeRequired) _view.BeginInvoke(new Action(() => _view.AppendLog(level, message)));
+            else if (System.Threading.Thread.CurrentThread.ManagedThreadId == _thread) _view.AppendLog(level, message);
         }
     }
 }
