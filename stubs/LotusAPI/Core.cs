@@ -15,19 +15,8 @@ namespace LotusAPI
 {
     public static class Library
     {
-        public static bool IsInitialized { get; private set; }
-
-        public static void InitializeNoPlugin()
-        {
-            IsInitialized = true;
-            Logger.Debug("LotusAPI initialized (no plugin)");
-        }
-
-        public static void Terminate()
-        {
-            IsInitialized = false;
-            Logger.Debug("LotusAPI terminated");
-        }
+        public static void InitializeNoPlugin() { Logger.Debug("LotusAPI initialized (no plugin)"); }
+        public static void Terminate() { Logger.Debug("LotusAPI terminated"); }
     }
 
     /// <summary>Values per application under HKCU\Software\&lt;application name&gt; (Mono keeps them in files).</summary>
@@ -109,7 +98,6 @@ namespace LotusAPI
         public static Json ReadFromFile(string path) { return new Json(JObject.Parse(File.ReadAllText(path))); }
         public static void WriteToFile(string path, Json json) { File.WriteAllText(path, json.Obj.ToString(Formatting.Indented)); }
         public void Save(string path) { WriteToFile(path, this); }
-        public override string ToString() { return Obj.ToString(Formatting.Indented); }
     }
 
     /// <summary>Object to JSON and back: public fields and settable properties, [JsonSkip] left out.</summary>

@@ -83,7 +83,6 @@ namespace LotusAPI.Math
         public Point3f(float x, float y, float z) { X = x; Y = y; Z = z; }
         public Point3f(double x, double y, double z) : this((float)x, (float)y, (float)z) { }
         public double Distance(Point3f p) { return System.Math.Sqrt((X - p.X) * (X - p.X) + (Y - p.Y) * (Y - p.Y) + (Z - p.Z) * (Z - p.Z)); }
-        public override string ToString() { return $"({X:0.###}, {Y:0.###}, {Z:0.###})"; }
     }
 
     /// <summary>The plane A x + B y + C z + D = 0 with (A, B, C) a unit normal.</summary>
