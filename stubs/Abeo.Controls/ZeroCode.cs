@@ -44,7 +44,6 @@ namespace Abeo.Controls
     /// <summary>The colours a window's flat controls share.</summary>
     public class FlatTheme : Component
     {
-        public FlatTheme() { }
         public FlatTheme(IContainer container) { container?.Add(this); }
 
         public Color BackColor { get; set; }

@@ -186,9 +186,10 @@ namespace LotusAPI
         public static string ShowSaveJsonFileDialog(string title) { return ShowSaveFileDialog(title, "JSON file|*.json"); }
         public static string ShowOpenJsonFileDialog(string title) { return ShowOpenFileDialog(title, "JSON file|*.json"); }
 
-        /// <summary>A modal window with a PropertyGrid on the object, the optional picture beside it, OK and Cancel.</summary>
+        /// <summary>A modal window with a PropertyGrid on the object, the optional picture beside it, OK and Cancel (which puts back what the grid edited).</summary>
         public static bool ShowObjectPropertyDialog(object obj, string title, System.Drawing.Image picture = null)
         {
+            var restore = Snapshot(obj);
             using (var form = new Form { Text = title, Size = new System.Drawing.Size(picture == null ? 480 : 880, 600), StartPosition = FormStartPosition.CenterParent, ShowInTaskbar = false })
             {
                 var grid = new PropertyGrid { Dock = DockStyle.Fill, SelectedObject = obj };
@@ -201,8 +202,26 @@ namespace LotusAPI
                 form.Controls.Add(buttons);
                 form.AcceptButton = ok;
                 form.CancelButton = cancel;
-                return form.ShowDialog() == DialogResult.OK;
+                if (form.ShowDialog() == DialogResult.OK) return true;
+                restore();
+                return false;
             }
+        }
+
+        /// <summary>Sets each writable property back to its value now, and likewise inside the objects the grid opens.</summary>
+        static Action Snapshot(object obj)
+        {
+            Action restore = delegate { };
+            foreach (System.ComponentModel.PropertyDescriptor p in System.ComponentModel.TypeDescriptor.GetProperties(obj))
+            {
+                if (p.IsReadOnly) continue;
+                var value = p.GetValue(obj);
+                if (p.IsBrowsable && value != null && !(value is string) && !value.GetType().IsValueType
+                    && (p.Converter.GetPropertiesSupported() || p.GetEditor(typeof(System.Drawing.Design.UITypeEditor)) != null))
+                    restore += Snapshot(value);
+                restore += () => p.SetValue(obj, value);
+            }
+            return restore;
         }
     }
 }

@@ -58,7 +58,6 @@ namespace LotusAPI.Controls
             public List<PointF> Points { get; set; } = new List<PointF>();
             public int Count { get { return Points.Count; } }
 
-            public Series() { }
             public Series(string name) { Name = name; }
         }
     }

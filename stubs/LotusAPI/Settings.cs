@@ -12,20 +12,17 @@ namespace LotusAPI.Settings
     {
         object Value { get; set; }
         string Category { get; }
-        string Description { get; }
     }
 
     public class Property_<T> : IProperty
     {
         public T Value { get; set; }
         public string Category { get; }
-        public string Description { get; }
 
-        public Property_(T value, string category = "", string description = "")
+        public Property_(T value, string category = "")
         {
             Value = value;
             Category = category;
-            Description = description;
         }
 
         object IProperty.Value { get { return Value; } set { Value = (T)value; } }
@@ -42,16 +39,10 @@ namespace LotusAPI.Settings
             readonly Type _type;
 
             public ValueDescriptor(System.Reflection.PropertyInfo prop, object owner)
-                : base(prop.Name, Attributes(prop, owner))
+                : base(prop.Name, new Attribute[] { new CategoryAttribute(((IProperty)prop.GetValue(owner)).Category) })
             {
                 _prop = prop;
                 _type = prop.PropertyType.GetGenericArguments()[0];
-            }
-
-            static Attribute[] Attributes(System.Reflection.PropertyInfo prop, object owner)
-            {
-                var p = (IProperty)prop.GetValue(owner);
-                return new Attribute[] { new CategoryAttribute(p.Category), new DescriptionAttribute(p.Description) };
             }
 
             IProperty Holder(object component) { return (IProperty)_prop.GetValue(component); }

@@ -116,7 +116,7 @@ namespace RailInspectionCalib
                 _cap = new VideoCapture(path);
                 _cap.FrameIndex = 0;
                 vidProgress.Minimum = 0;
-                vidProgress.Maximum = _cap.FrameCount;
+                vidProgress.Maximum = _cap.FrameCount - 1;
                 vidProgress.Value = 0;
                 CaptureNextFrame();
             }

@@ -16,7 +16,6 @@ namespace WELDEFEN.App.RailInspection.UI
         Abeo.Controls.FlatButton btClear;
         Abeo.Controls.FlatListBox lbCheckPoints;
         Abeo.Controls.AdvancedImageView imgView;
-        private System.ComponentModel.IContainer components = null;
 
         public FloorConfigUI()
         {
@@ -122,15 +121,6 @@ namespace WELDEFEN.App.RailInspection.UI
             {
                 Logger.Error(ex.Message);
             }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

@@ -137,16 +137,23 @@ namespace WELDEFEN.App.RailInspection.UI
             try
             {
                 var video = Global.Videos.CurrentVideo;
-                foreach (var r in MeasureCurrentFrame())
-                {
-                    var point = new System.Drawing.PointF((float)r.Time, (float)r.Value);
-                    video.GraphSeries.Find(x => x.Name == r.Measurement.Name)?.Points.Add(point);
-                    if (r.OK) continue;
-                    video.GraphSeries.Find(x => x.Name == r.Measurement.Name + "_Error")?.Points.Add(point);
-                    video.ErrorList.Add(r);
-                    lbErrors.Items.Add(r);
-                }
                 var cap = Global.Videos.CurrentVideoCap;
+                try
+                {
+                    foreach (var r in MeasureCurrentFrame())
+                    {
+                        var point = new System.Drawing.PointF((float)r.Time, (float)r.Value);
+                        video.GraphSeries.Find(x => x.Name == r.Measurement.Name)?.Points.Add(point);
+                        if (r.OK) continue;
+                        video.GraphSeries.Find(x => x.Name == r.Measurement.Name + "_Error")?.Points.Add(point);
+                        video.ErrorList.Add(r);
+                        lbErrors.Items.Add(r);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error($"[{Global.Videos.CrrVideoIdx}, {cap.FrameIndex}] " + ex.Message);
+                }
                 int step = Math.Max(1, (int)Math.Round((int)Global.Setting.SampleInterval / video.DtMs));
                 if (cap.FrameIndex + step < cap.FrameCount) cap.FrameIndex += step;
                 else if (Global.Videos.CrrVideoIdx < Global.Videos.Count - 1) Global.Videos.GotoNextVideo();

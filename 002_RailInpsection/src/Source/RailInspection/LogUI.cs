@@ -9,22 +9,12 @@ namespace WELDEFEN.App.RailInspection.UI
     public class LogUI : UserControl
     {
         private LotusAPI.Controls.LogView logView;
-        private System.ComponentModel.IContainer components = null;
 
         public LogUI()
         {
             InitializeComponent();
             this.Dock = DockStyle.Fill;
             Logger.Add(new LogViewLogger(logView));
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

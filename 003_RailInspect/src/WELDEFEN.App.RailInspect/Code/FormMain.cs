@@ -103,7 +103,7 @@ namespace WELDEFEN.App.RailInspect
                 if(ShouldReinitVideo && VideoDirectory != "")
                 {
                     Logger.Debug($"Loading Video files @{VideoDirectory}...");
-                    VideoFileNames = Directory.GetFiles(VideoDirectory, "*.mp4");
+                    VideoFileNames = Directory.GetFiles(VideoDirectory, "*.mp4").OrderBy(x => x).ToArray();
                     Logger.Debug($"Video count: {VideoFileNames.Length}");
                     if (Videos == null) Videos = new VideoList();
                     FormWorkingProgress.DoWork("Loading videos", () => 
@@ -166,10 +166,7 @@ namespace WELDEFEN.App.RailInspect
             AbsEndFrameId = id + (FrameCount - 1);
         }
     }
-}
 
-namespace WELDEFEN.App.RailInspect
-{
     public partial class FormMain : Form
     {
         FrameResult _result = null;
@@ -216,6 +213,7 @@ namespace WELDEFEN.App.RailInspect
 
         private void ShowResult()
         {
+            _result = null;
             _result = Global.CurrentImg == null ? null : Processing.Inspect(Global.CurrentImg, true);
             Redraw();
             DrawFloor();
@@ -230,13 +228,14 @@ namespace WELDEFEN.App.RailInspect
                 return;
             }
             var viz = Global.CurrentImg.Clone() as Image;
-            foreach (var s in _result.Stripes)
+            var result = _result ?? new FrameResult();
+            foreach (var s in result.Stripes)
             {
                 s.ROI.Draw(viz, Color.Lime, 2, true);
                 viz.Plot(s.Stripe, Color.Lime);
                 viz.DrawText(s.Name, 16, s.ROI.P1, Color.Lime);
             }
-            foreach (var m in _result.Measures)
+            foreach (var m in result.Measures)
             {
                 var color = m.OK ? Color.Lime : Color.Red;
                 viz.DrawLine(m.P0, m.P1, color, 2);
@@ -472,6 +471,12 @@ namespace WELDEFEN.App.RailInspect
                 if (_crrRegion == null || _crrRegion.Area < 100) return;
                 var region = new MeasureRegion(_crrRegion);
                 if (!DialogUtils.ShowObjectPropertyDialog(region, "ROI")) return;
+                var name = region.Name;
+                int i = 0;
+                while (Global.Prj.ROIs.Find(x => x.Name == region.Name) != null)
+                {
+                    region.Name = string.Format("{0}_{1}", name, i++);
+                }
                 Global.Prj.ROIs.Add(region);
                 lbROI.Items.Add(region);
                 _crrRegion = null;
@@ -505,14 +510,38 @@ namespace WELDEFEN.App.RailInspect
             {
                 int idx = lbROI.SelectedIndex;
                 if (idx < 0) return;
-                DialogUtils.ShowObjectPropertyDialog(Global.Prj.ROIs[idx], "ROI");
-                lbROI.Items[idx] = Global.Prj.ROIs[idx];
+                var region = Global.Prj.ROIs[idx];
+                var old_name = region.Name;
+                DialogUtils.ShowObjectPropertyDialog(region, "ROI");
+                if (Global.Prj.ROIs.FindAll(x => x.Name == region.Name).Count > 1)
+                {
+                    region.Name = old_name;
+                    DialogUtils.ShowErrMsg("Duplicated name.");
+                }
+                if (region.Name != old_name) ChangeROIName(old_name, region.Name);
+                lbROI.Items[idx] = region;
                 ShowResult();
             }
             catch (Exception ex)
             {
                 Logger.Error(ex.Message);
             }
+        }
+
+        /// <summary>Carries a ROI's new name into the measures and the other ROIs' shift sources that name it.</summary>
+        private void ChangeROIName(string old_name, string new_name)
+        {
+            Global.Prj.Measures.ForEach(x =>
+            {
+                if (x.Source == old_name) x.Source = new_name;
+                if (x.Target == old_name) x.Target = new_name;
+            });
+            Global.Prj.ROIs.ForEach(x =>
+            {
+                if (x.X_ShiftSource == old_name) x.X_ShiftSource = new_name;
+                if (x.Y_ShiftSource == old_name) x.Y_ShiftSource = new_name;
+            });
+            ReinitLists();
         }
 
         private void btReference_Click(object sender, EventArgs e)
