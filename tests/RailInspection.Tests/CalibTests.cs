@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using LotusAPI;
-using LotusAPI.HW;
 using LotusAPI.Math;
 using LotusAPI.MV;
 using RailInspectionCalib;
@@ -30,79 +32,130 @@ namespace RailInspection.Tests
             try { return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args); }
             catch (TargetInvocationException ex) { throw ex.InnerException; }
         }
+        public static void Click(object o, string handler) { Call(o, handler, null, EventArgs.Empty); }
         public static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o); }
-        public static void Set(object o, string name, object value) { o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value); }
 
-        /// <summary>Runs the action and answers each modal window it opens, after edit on a property dialog's object.</summary>
-        public static void Answer(System.Windows.Forms.DialogResult result, Action action, Action<object> edit = null, string file = null)
+        /// <summary>Runs the action and answers each modal window it opens, after edit on a property dialog's object and
+        /// with file typed in a file dialog or chosen in a folder dialog (a progress window has no box to answer).</summary>
+        public static void Answer(DialogResult result, Action action, Action<object> edit = null, string file = null)
         {
-            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            using (var timer = new Timer { Interval = 50 })
             {
                 timer.Tick += delegate
                 {
-                    var dlg = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.Modal);
+                    var dlg = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.ControlBox);
                     if (dlg == null) return;
-                    var grid = dlg.Controls.OfType<System.Windows.Forms.PropertyGrid>().FirstOrDefault();
+                    var grid = dlg.Controls.OfType<PropertyGrid>().FirstOrDefault();
                     if (grid != null) edit?.Invoke(grid.SelectedObject);
-                    var name = file == null ? null : dlg.Controls.OfType<System.Windows.Forms.ComboBox>().FirstOrDefault(c => c.GetType() == typeof(System.Windows.Forms.ComboBox) && c.DropDownStyle == System.Windows.Forms.ComboBoxStyle.DropDown);
+                    var tree = file == null ? null : dlg.Controls.OfType<TreeView>().FirstOrDefault();
+                    if (tree != null) ((FolderBrowserDialog)tree.GetType().GetField("parentDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tree)).SelectedPath = file;
+                    var name = file == null ? null : dlg.Controls.OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
                     if (name == null) dlg.DialogResult = result;
                     else
                     {
                         name.Text = file;
-                        ((System.Windows.Forms.Button)dlg.AcceptButton).PerformClick();
+                        ((Button)dlg.AcceptButton).PerformClick();
                     }
                 };
                 timer.Start();
                 action();
             }
         }
+
+        /// <summary>Lets the window run while the condition holds, for a minute at most.</summary>
+        public static void WaitWhile(Func<bool> condition)
+        {
+            var deadline = DateTime.Now.AddMinutes(1);
+            while (condition() && DateTime.Now < deadline) Application.DoEvents();
+            Assert.False(condition());
+        }
+
+        public static int Pixels(Bitmap bmp, Func<Color, bool> match)
+        {
+            int n = 0;
+            for (int y = 0; y < bmp.Height; y++)
+                for (int x = 0; x < bmp.Width; x++)
+                    if (match(bmp.GetPixel(x, y))) n++;
+            return n;
+        }
+        public static bool Lime(Color c) { return c.G > 200 && c.R < 100 && c.B < 100; }
+        public static bool Magenta(Color c) { return c.R > 200 && c.G < 60 && c.B > 200; }
+        public static bool Red(Color c) { return c.R > 200 && c.G < 60 && c.B < 60; }
     }
 
     public class CalibAppTests
     {
-        static readonly Lazy<string> PosesVideo = new Lazy<string>(() => Render.Video("poses.mp4", Render.Poses.Select(p => Render.Board(p)).Concat(new[] { Render.Board(null) })));
+        /// <summary>The board under the eight poses, then close to the camera without the laser, then no board.</summary>
+        static readonly Lazy<string> PosesVideo = new Lazy<string>(() => Render.Video("poses.mp4", Render.Poses.Select(p => Render.Board(p))
+            .Concat(new[] { Render.Board(new double[] { 0, 0, 0, 6, 200 }, false), Render.Board(null) })));
         static LogCapture Log { get { return LogCapture.Instance; } }
 
-        internal static FormCalib OpenVideo(bool laser = false)
+        /// <summary>The calibration program with the poses video opened through 📁.</summary>
+        internal static FormCalib OpenVideo()
         {
             GC.KeepAlive(LogCapture.Instance);
             var form = new FormCalib();
-            var ckb = Priv.Get<Abeo.Controls.FlatCheckBox>(form, "ckbLaserCalib");
-            ckb.Checked = laser;
-            Priv.Set(form, "_cap", new VideoCapture(PosesVideo.Value));
+            Priv.Answer(DialogResult.OK, () => Priv.Click(form, "btLoad_Click"), file: PosesVideo.Value);
             return form;
         }
 
         internal static void ShowFrame(FormCalib form, int frame) { Priv.Call(form, "flatProgressBar1_ValueChangedEvent", (decimal)frame); }
+        internal static Bitmap View(FormCalib form) { return (Bitmap)Priv.Get<Abeo.Controls.Roundable.RoundImageView>(form, "imgview").Image; }
+        static CalibPatternDetector.Result Result(FormCalib form) { return Priv.Get<CalibPatternDetector.Result>(form, "_crrResult"); }
 
         [Fact]
-        public void SliderShowsEachFrameWithItsGridAndAddsOnlyFoundBoards()
+        public void TheSliderShowsEachFrameWithItsGridUpToTheLastFrame()
         {
             using (var form = OpenVideo())
             {
-                var view = Priv.Get<Abeo.Controls.Roundable.RoundImageView>(form, "imgview");
-                var samples = Priv.Get<Abeo.Controls.FlatListBox>(form, "lbSamples");
                 ShowFrame(form, 3);
-                var result = Priv.Get<CalibPatternDetector.Result>(form, "_crrResult");
-                Assert.Equal(35, result.GetImagePoints().Length);
-                Assert.Equal(new Point3f(20, 0, 0), result.GetObjectPoints()[1]);
-                Assert.Equal(640, view.Image.Width);
-                Priv.Call(form, "btAdd_Click", null, EventArgs.Empty);
-                ShowFrame(form, Render.Poses.Length); // no board
-                Assert.True(Priv.Get<CalibPatternDetector.Result>(form, "_crrResult").IsEmpty);
-                Priv.Call(form, "btAdd_Click", null, EventArgs.Empty);
-                Assert.Equal(new object[] { "Sample_1" }, samples.Items.Cast<object>().ToArray());
+                Assert.Equal(35, Result(form).GetImagePoints().Length);
+                Assert.Equal(new Point3f(20, 0, 0), Result(form).GetObjectPoints()[1]);
+                Assert.InRange(Priv.Pixels(View(form), Priv.Lime), 35 * 10, int.MaxValue);
+                ShowFrame(form, (int)Priv.Get<Abeo.Controls.FlatProgressBar>(form, "vidProgress").Maximum);
+                Assert.True(Result(form).IsEmpty);
+                Assert.Equal(0, Priv.Pixels(View(form), Priv.Lime));
             }
         }
 
         [Fact]
-        public void DetectorSettingsComeBackFromTheRegistryAtStart()
+        public void SamplesAreAddedWhereTheGridIsFoundSelectedAndRemovedAfterAConfirmation()
         {
-            using (var form = new FormCalib())
+            using (var form = OpenVideo())
             {
-                var detector = Priv.Get<CalibPatternDetector>(form, "_detector");
-                detector.Columns = 9;
-                Registry.SetValue("Detector", JsonUtils.ToJson(detector).CBOR);
+                var samples = Priv.Get<Abeo.Controls.FlatListBox>(form, "lbSamples");
+                ShowFrame(form, 3);
+                var first = Result(form).GetImagePoints()[0];
+                foreach (var frame in new[] { 3, 9, 5 })
+                {
+                    ShowFrame(form, frame);
+                    Priv.Click(form, "btAdd_Click");
+                }
+                Assert.Equal(new object[] { "Sample_1", "Sample_2" }, samples.Items.Cast<object>());
+                samples.SelectedIndex = 0;
+                Assert.Equal(first, Result(form).GetImagePoints()[0]);
+                Priv.Answer(DialogResult.No, () => Priv.Click(form, "btRemove_Click"));
+                Assert.Equal(2, samples.Items.Count);
+                Priv.Answer(DialogResult.Yes, () => Priv.Click(form, "btRemove_Click"));
+                Assert.Equal(new object[] { "Sample_2" }, samples.Items.Cast<object>());
+                Priv.Answer(DialogResult.No, () => Priv.Click(form, "btRemoveAll_Click"));
+                Assert.Single(samples.Items);
+                Priv.Answer(DialogResult.Yes, () => Priv.Click(form, "btRemoveAll_Click"));
+                Assert.Empty(samples.Items);
+                Assert.Empty(Priv.Get<List<LotusAPI.MV.Image>>(form, "_imgs"));
+            }
+        }
+
+        [Fact]
+        public void DetectorSettingsAreKeptForTheNextStartAndCancelLeavesThem()
+        {
+            using (var form = OpenVideo())
+            {
+                Priv.Answer(DialogResult.Cancel, () => Priv.Click(form, "btDetector_Click"), o => ((CalibPatternDetector)o).Columns = 6);
+                ShowFrame(form, 3);
+                Assert.False(Result(form).IsEmpty);
+                Priv.Answer(DialogResult.OK, () => Priv.Click(form, "btDetector_Click"), o => ((CalibPatternDetector)o).Columns = 9);
+                Assert.True(Result(form).IsEmpty);
             }
             try
             {
@@ -110,17 +163,22 @@ namespace RailInspection.Tests
             }
             finally
             {
-                Registry.SetValue("Detector", JsonUtils.ToJson(new CalibPatternDetector()).CBOR);
+                using (var form = new FormCalib()) Priv.Answer(DialogResult.OK, () => Priv.Click(form, "btDetector_Click"), o => ((CalibPatternDetector)o).Columns = 7);
             }
         }
 
         [Fact]
-        public void AFileThatIsNotAVideoFailsToOpen()
+        public void AFileThatIsNotAVideoIsLoggedAndTheOpenVideoStays()
         {
-            var path = System.IO.Path.GetTempFileName();
-            System.IO.File.WriteAllText(path, "not a video");
-            var ex = Assert.ThrowsAny<Exception>(() => new VideoCapture(path));
-            Assert.Contains("ffprobe", ex.Message);
+            using (var form = OpenVideo())
+            {
+                var path = Path.Combine(Render.Folder, "text.mp4");
+                File.WriteAllText(path, "not a video");
+                Priv.Answer(DialogResult.OK, () => Priv.Click(form, "btLoad_Click"), file: path);
+                Assert.StartsWith("Error: ", Log.Last("ffprobe"));
+                ShowFrame(form, 3);
+                Assert.False(Result(form).IsEmpty);
+            }
         }
     }
 }

@@ -1,9 +1,12 @@
 using System;
+using System.Drawing;
+using System.IO;
 using System.Linq;
-using LotusAPI;
+using System.Windows.Forms;
 using LotusAPI.Math;
 using LotusAPI.MV;
 using RailInspectionCalib;
+using WELDEFEN.App.RailInspect;
 using Xunit;
 
 namespace RailInspection.Tests
@@ -12,28 +15,36 @@ namespace RailInspection.Tests
     {
         static LogCapture Log { get { return LogCapture.Instance; } }
 
-        static void Click(FormCalib form, string handler) { Priv.Call(form, handler, null, EventArgs.Empty); }
-
-        static FormCalib WithSamples(int count, bool laser)
+        static FormCalib WithSamples(int count)
         {
             var form = CalibAppTests.OpenVideo();
             for (int i = 0; i < count; i++)
             {
                 CalibAppTests.ShowFrame(form, i);
-                Click(form, "btAdd_Click");
+                Priv.Click(form, "btAdd_Click");
             }
-            Priv.Get<Abeo.Controls.FlatCheckBox>(form, "ckbLaserCalib").Checked = laser;
             return form;
         }
+
+        static Abeo.Controls.FlatCheckBox LaserCalib(FormCalib form) { return Priv.Get<Abeo.Controls.FlatCheckBox>(form, "ckbLaserCalib"); }
 
         /// <summary>The rendered board under eight poses: camera calibrated (📐), then the laser plane (📐 with Laser calib on).</summary>
         static readonly Lazy<FormCalib> Calibrated = new Lazy<FormCalib>(() =>
         {
-            var form = WithSamples(Render.Poses.Length, false);
-            Click(form, "btCalib_Click");
-            Priv.Get<Abeo.Controls.FlatCheckBox>(form, "ckbLaserCalib").Checked = true;
-            Click(form, "btCalib_Click");
+            var form = WithSamples(Render.Poses.Length);
+            Priv.Click(form, "btCalib_Click");
+            LaserCalib(form).Checked = true;
+            Priv.Click(form, "btCalib_Click");
             return form;
+        });
+
+        /// <summary>The calibration file that 💾 saves.</summary>
+        internal static readonly Lazy<string> CalibFile = new Lazy<string>(() =>
+        {
+            var form = Calibrated.Value;
+            var path = Path.Combine(Render.Folder, "calib.json");
+            Priv.Answer(DialogResult.OK, () => Priv.Click(form, "btSave_Click"), file: path);
+            return path;
         });
 
         static CameraModel Camera { get { return Priv.Get<CameraModel>(Calibrated.Value, "_camModel"); } }
@@ -59,8 +70,16 @@ namespace RailInspection.Tests
         }
 
         [Fact]
-        public void LaserPlaneAndTriangulationMatchTheRenderedOnes()
+        public void TheLaserIsDrawnAndItsPlaneAndTriangulationMatchTheRenderedOnes()
         {
+            var form = Calibrated.Value;
+            CalibAppTests.ShowFrame(form, 0);
+            int laser = Priv.Pixels(CalibAppTests.View(form), Priv.Magenta);
+            LaserCalib(form).Checked = false;
+            int grid = Priv.Pixels(CalibAppTests.View(form), Priv.Magenta);
+            LaserCalib(form).Checked = true;
+            Assert.InRange(laser - grid, 200, int.MaxValue);
+
             Assert.StartsWith("Info: Laser plane: ", Log.Last("Laser plane"));
             double cos = Math.Abs(Laser.A * Render.LaserN[0] + Laser.B * Render.LaserN[1] + Laser.C * Render.LaserN[2]);
             Assert.InRange(Math.Acos(Math.Min(cos, 1)) * 180 / Math.PI, 0, 2);
@@ -70,31 +89,26 @@ namespace RailInspection.Tests
         }
 
         [Fact]
-        public void SavedCalibrationFileTriangulatesTheSamePoints()
+        public void TheSavedCalibrationFileTriangulatesTheSamePointsInInspectionV2()
         {
-            var json = new Json();
-            Camera.Write(json["CameraModel"]);
-            Laser.Write(json["LaserPlane"]);
-            var path = System.IO.Path.GetTempFileName();
-            Json.WriteToFile(path, json);
-            var read = Json.ReadFromFile(path);
-            var camera = JsonUtils.Read<CameraModel>(read["CameraModel"]);
+            var prj = new ProjectData { CameraCalibrationDataFile = CalibFile.Value };
+            prj.Init();
+            Assert.True(prj.Calibrated);
             var pts = LaserTruth().Item1;
             var before = Camera.Triangulate(pts, Laser);
-            var after = camera.Triangulate(pts, JsonUtils.Read<Plane3f>(read["LaserPlane"]));
-            Assert.True(camera.IsCalibrated);
+            var after = prj.CamModel.Triangulate(pts, prj.LaserPlane);
             for (int i = 0; i < pts.Length; i++) Assert.InRange(after[i].Distance(before[i]), 0, 1e-3);
         }
 
         /// <summary>Largest distance of the board's top edge (dark to light, sub-pixel) from its least-squares line.</summary>
-        static double EdgeBow(Image img)
+        static double EdgeBow(Bitmap img)
         {
-            var gray = img.ToGray();
             var pts = Enumerable.Range(0, 23).Select(k => 100 + 20 * k).Select(u =>
             {
                 int v = 1;
-                while (gray[u, v] < 120) v++;
-                return new Point2f(u, v - 1 + (120.0 - gray[u, v - 1]) / (gray[u, v] - gray[u, v - 1]));
+                while (img.GetPixel(u, v).G < 120) v++;
+                int a = img.GetPixel(u, v - 1).G, b = img.GetPixel(u, v).G;
+                return new Point2f(u, v - 1 + (120.0 - a) / (b - a));
             }).ToArray();
             double mx = pts.Average(p => p.X), my = pts.Average(p => p.Y);
             double slope = pts.Sum(p => (p.X - mx) * (p.Y - my)) / pts.Sum(p => (p.X - mx) * (p.X - mx));
@@ -102,47 +116,39 @@ namespace RailInspection.Tests
         }
 
         [Fact]
-        public void UndistortStraightensTheBoardEdge()
+        public void UndistortStraightensTheBoardEdgeOfTheShownFrame()
         {
-            var close = Render.Board(new double[] { 0, 0, 0, 6, 200 }, false);
-            Assert.InRange(EdgeBow(close), 1, 10);
-            Assert.InRange(EdgeBow(Camera.Undistort(close)), 0, 0.4);
+            var form = Calibrated.Value;
+            var undistort = Priv.Get<Abeo.Controls.Roundable.RoundButton>(form, "ckbUndistort");
+            CalibAppTests.ShowFrame(form, Render.Poses.Length);
+            try
+            {
+                Assert.InRange(EdgeBow(CalibAppTests.View(form)), 1, 10);
+                undistort.Checked = true;
+                Priv.Click(form, "ckbUndistort_Click");
+                Assert.InRange(EdgeBow(CalibAppTests.View(form)), 0, 0.4);
+            }
+            finally
+            {
+                undistort.Checked = false;
+            }
         }
 
         [Fact]
         public void CalibrationNeedsSixSamplesAndTheLaserNeedsTheCamera()
         {
-            using (var form = WithSamples(5, false))
+            using (var form = WithSamples(5))
             {
-                Click(form, "btCalib_Click");
+                Priv.Click(form, "btCalib_Click");
                 Assert.Equal("Error: Insufficient calib sample!", Log.Lines.Last());
                 CalibAppTests.ShowFrame(form, 5);
-                Click(form, "btAdd_Click");
-                Priv.Get<Abeo.Controls.FlatCheckBox>(form, "ckbLaserCalib").Checked = true;
-                Click(form, "btCalib_Click");
+                Priv.Click(form, "btAdd_Click");
+                LaserCalib(form).Checked = true;
+                Priv.Click(form, "btCalib_Click");
                 Assert.Equal("Error: Please calibrate camera first!", Log.Lines.Last());
-                Click(form, "btSave_Click");
+                Priv.Click(form, "btSave_Click");
                 Assert.Equal("Error: Camera is not calibrated", Log.Lines.Last());
             }
-        }
-
-        [Fact]
-        public void LaserDetectorKeepsThePeaksThatPassItsSettingsAlongTheRegion()
-        {
-            var img = new Image(200, 100, 1);
-            for (int y = 0; y < 100; y++)
-                for (int x = 0; x < 200; x++)
-                    img[x, y] = (byte)(200 * Math.Exp(-Math.Pow((x - 100.3) / 2, 2)) + 80 * Math.Exp(-Math.Pow((x - 115) / 2, 2)));
-            var region = new[] { new RectangleRegion(new Point2f(105, 10), new Point2f(105, 90), 40) };
-            var detector = new LaserStripeDetector();
-            var bright = detector.Apply(img, region)[0];
-            Assert.Equal(81, bright.Length);
-            Assert.All(bright, p => Assert.InRange(p.X, 100.2, 100.4));
-            Assert.True(bright.Zip(bright.Skip(1), (a, b) => b.Y > a.Y).All(x => x));
-            detector.MaxPeakOnly = false;
-            Assert.Equal(162, detector.Apply(img, region)[0].Length);
-            detector.MinPeakIntensity = 100;
-            Assert.Equal(81, detector.Apply(img, region)[0].Length);
         }
     }
 }

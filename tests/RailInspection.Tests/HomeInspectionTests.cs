@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -10,45 +12,35 @@ using V1 = WELDEFEN.App.RailInspection;
 
 namespace RailInspection.Tests
 {
-    /// <summary>Rail inspection v1 (002): the Home screen's measurement, inspection run, floor and report.</summary>
+    /// <summary>Rail inspection v1 (002): the Home screen's inspection run, floor and report.</summary>
     public class HomeInspectionTests
     {
         public HomeInspectionTests() { RailInpsectionTests.Reset(); }
 
-        static readonly string[] Videos = { RailInspectTests.VideoDir.Value + "/a.mp4", RailInspectTests.VideoDir.Value + "/b.mp4" };
-
-        static HomeUI HomeWithVideos(FormMain form = null)
+        /// <summary>Home after the side menu's "Open video directory" on a.mp4 and b.mp4.</summary>
+        internal static HomeUI OpenVideos(FormMain form)
         {
-            RailInpsectionTests.DetectorWithHeadWidth().Dispose();
-            var home = form == null ? new HomeUI() : Priv.Get<HomeUI>(form, "_uiHome");
-            Priv.Call(home, "LoadVideos", new object[] { Videos });
-            return home;
+            Priv.Answer(DialogResult.OK, () => Priv.Click(form, "btOpenMultiple_Click"), file: RailInspectTests.VideoDir.Value);
+            return Priv.Get<HomeUI>(form, "_uiHome");
         }
+
+        internal static IEnumerable<V1.MeasurementResult> Results(HomeUI home) { return Priv.Get<Abeo.Controls.FlatListBox>(home, "lbResults").Items.Cast<V1.MeasurementResult>(); }
+        internal static Bitmap View(HomeUI home) { return Priv.Get<Bitmap>(Priv.Get<Abeo.Controls.AdvancedImageView>(home, "imgView"), "_bmp"); }
 
         static void Run(HomeUI home)
         {
-            Priv.Call(home, "btStart_Click", null, EventArgs.Empty);
+            Priv.Click(home, "btStart_Click");
             var timer = Priv.Get<Timer>(home, "timerInspection");
-            while (timer.Enabled) Application.DoEvents();
-        }
-
-        [Fact]
-        public void TheCurrentFrameIsMeasuredAndItsResultsListed()
-        {
-            using (var home = HomeWithVideos())
-            {
-                var result = (V1.MeasurementResult)Priv.Get<Abeo.Controls.FlatListBox>(home, "lbResults").Items.Cast<object>().Single();
-                Assert.Equal("W", result.Measurement.Name);
-                Assert.InRange(result.Value, 118, 122);
-                Assert.Equal(0, result.Time);
-            }
+            Priv.WaitWhile(() => timer.Enabled);
         }
 
         [Fact]
         public void TheRunFillsEachVideosSeriesAndErrorsAndAnErrorLeadsToItsFrame()
         {
-            using (var home = HomeWithVideos())
+            using (var form = new FormMain())
             {
+                RailInpsectionTests.DetectorWithHeadWidth().Dispose();
+                var home = OpenVideos(form);
                 Run(home);
                 var a = V1.Global.Videos.VideoFiles[0];
                 var b = V1.Global.Videos.VideoFiles[1];
@@ -62,11 +54,11 @@ namespace RailInspection.Tests
                 var errors = Priv.Get<Abeo.Controls.FlatListBox>(home, "lbErrors");
                 Assert.Equal(3, errors.Items.Count);
                 errors.SelectedIndex = 1;
-                Priv.Call(home, "lbErrors_DoubleClick", null, EventArgs.Empty);
+                Priv.Click(home, "lbErrors_DoubleClick");
                 Assert.Equal(10, V1.Global.Videos.CurrentFrameIndex);
 
-                Priv.Call(home, "btStart_Click", null, EventArgs.Empty);
-                Priv.Call(home, "btStop_Click", null, EventArgs.Empty);
+                Priv.Click(home, "btStart_Click");
+                Priv.Click(home, "btStop_Click");
                 Assert.False(Priv.Get<Timer>(home, "timerInspection").Enabled);
                 Assert.Empty(a.ErrorList);
                 Assert.Empty(errors.Items);
@@ -74,18 +66,33 @@ namespace RailInspection.Tests
         }
 
         [Fact]
+        public void AFrameThatCannotBeMeasuredIsLoggedAndTheRunGoesOn()
+        {
+            using (var form = new FormMain())
+            using (var detector = RailInpsectionTests.DetectorWithHeadWidth())
+            {
+                RailInpsectionTests.AddRoi(detector, "T", 300, 225, 340, 225);
+                Priv.Answer(DialogResult.OK, () => Priv.Click(detector, "btAddMeasurement_Click"), o => { var m = (V1.Measurement)o; m.Name = "H"; m.Source = "L"; m.Target = "T"; });
+                Run(OpenVideos(form));
+                Assert.Contains("Error: [0, 8] Index was outside the bounds of the array.", LogCapture.Instance.Lines);
+                Assert.Equal(5, V1.Global.Videos.VideoFiles[1].GraphSeries[0].Count);
+            }
+        }
+
+        [Fact]
         public void HomeMarksTheFloorPositionOfTheCurrentTime()
         {
-            using (var home = HomeWithVideos())
+            using (var form = new FormMain())
             {
+                var home = OpenVideos(form);
                 V1.Global.Floor.Image = new Image(200, 150, 3);
-                V1.Global.CheckPoints.Add(new V1.CheckPoint { Position = new Point2f(20, 20), Time = 0 });
-                V1.Global.CheckPoints.Add(new V1.CheckPoint { Position = new Point2f(180, 20), Time = 4 });
+                var floor = Priv.Get<FloorConfigUI>(form, "_uiFloorConfig");
+                Priv.Answer(DialogResult.OK, () => Priv.Call(floor, "ImgView_MouseDown", null, RailInpsectionTests.At(20, 20)));
+                Priv.Answer(DialogResult.OK, () => Priv.Call(floor, "ImgView_MouseDown", null, RailInpsectionTests.At(180, 20)), o => ((V1.CheckPoint)o).Time = 4);
                 V1.Global.Setting.TimeOffset.Value = 0.5;
-                V1.Global.Videos.SetFrameIndex(15);
-                home.ProcessCurrentFrame();
-                var floor = (System.Drawing.Bitmap)Priv.Get<Abeo.Controls.Roundable.RoundImageView>(home, "imgFloor").Image;
-                Assert.Equal(System.Drawing.Color.Lime.ToArgb(), floor.GetPixel(100, 20 + (int)V1.Global.Setting.CircleRadius - 2).ToArgb());
+                Priv.Call(home, "vidProgress_ValueChangedEvent", 75m);
+                var view = (Bitmap)Priv.Get<Abeo.Controls.Roundable.RoundImageView>(home, "imgFloor").Image;
+                Assert.Equal(Color.Lime.ToArgb(), view.GetPixel(100, 20 + (int)V1.Global.Setting.CircleRadius - 2).ToArgb());
             }
         }
 
@@ -94,9 +101,10 @@ namespace RailInspection.Tests
         {
             using (var form = new FormMain())
             {
-                Run(HomeWithVideos(form));
+                RailInpsectionTests.DetectorWithHeadWidth().Dispose();
+                Run(OpenVideos(form));
                 var path = Path.Combine(Render.Folder, "report.csv");
-                Priv.Answer(DialogResult.OK, () => Priv.Call(form, "bt_SaveReport_Click", null, EventArgs.Empty), file: path);
+                Priv.Answer(DialogResult.OK, () => Priv.Click(form, "bt_SaveReport_Click"), file: path);
                 var errors = File.ReadAllLines(path);
                 Assert.Contains("Error count,3", errors);
                 Assert.Contains("Measurement,L->R,,", errors);

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using LotusAPI.Math;
 using Image = LotusAPI.MV.Image;
 
@@ -36,6 +37,13 @@ namespace RailInspection.Tests
             double xd = (u - Cx) / Fx, yd = (v - Cy) / Fy, x = xd, y = yd;
             for (int i = 0; i < 20; i++) { double d = 1 + K1 * (x * x + y * y); x = xd / d; y = yd / d; }
             return new[] { x, y, 1.0 };
+        }
+
+        /// <summary>Distance (mm) between the points of the rendered laser plane seen at two pixels through the true camera.</summary>
+        public static double LaserDistance(double u0, double v0, double u1, double v1)
+        {
+            var p = new[] { Ray(u0, v0), Ray(u1, v1) }.Select(r => r.Select(x => x * -LaserD / (LaserN[0] * r[0] + LaserN[1] * r[1] + LaserN[2] * r[2])).ToArray()).ToArray();
+            return Math.Sqrt(Enumerable.Range(0, 3).Sum(k => Math.Pow(p[0][k] - p[1][k], 2)));
         }
 
         /// <summary>A 7 x 5 grid of 5 mm dots, 20 mm apart, its centre at distance tz; laser on or off; null pose draws no board.</summary>
