@@ -105,9 +105,10 @@ namespace RailInspection.Tests
             return img;
         }
 
-        /// <summary>Writes BGR frames as an MP4 (yuv444p keeps the laser's colour).</summary>
-        public static readonly string Folder = Path.Combine(Path.GetTempPath(), "railtests_" + Process.GetCurrentProcess().Id);
+        /// <summary>This run's folder for the inputs and what the programs save.</summary>
+        public static readonly string Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "railtests_" + Process.GetCurrentProcess().Id)).FullName;
 
+        /// <summary>Writes BGR frames as an MP4 (yuv444p keeps the laser's colour).</summary>
         public static string Video(string name, IEnumerable<Image> frames, int fps = 10)
         {
             var path = Path.Combine(Folder, name);
