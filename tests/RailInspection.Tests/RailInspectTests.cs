@@ -26,11 +26,6 @@ namespace RailInspection.Tests
             return Path.Combine(Render.Folder, "v2");
         });
 
-        static Abeo.Controls.AdvancedImageView.MouseEventArgs At(float x, float y, int delta = 0)
-        {
-            return new Abeo.Controls.AdvancedImageView.MouseEventArgs { Button = MouseButtons.Left, X = x, Y = y, Delta = delta };
-        }
-
         /// <summary>⚙ with the edit, answered as given.</summary>
         static void Settings(FormMain form, Action<ProjectData> edit, DialogResult answer = DialogResult.OK)
         {
@@ -40,9 +35,9 @@ namespace RailInspection.Tests
         /// <summary>A left drag on the frame, the wheel down to the least width and up to 40, then ➕ under the name.</summary>
         static void AddRoi(FormMain form, string name, float x1, float y1, float x2, float y2)
         {
-            Priv.Call(form, "imgView_MouseDown", null, At(x1, y1));
-            Priv.Call(form, "imgView_MouseMove", null, At(x2, y2));
-            for (int i = 0; i < 26; i++) Priv.Call(form, "imgView_MouseWheel", null, At(x2, y2, i < 20 ? -120 : 120));
+            Priv.Call(form, "imgView_MouseDown", null, RailInpsectionTests.At(x1, y1));
+            Priv.Call(form, "imgView_MouseMove", null, RailInpsectionTests.At(x2, y2));
+            for (int i = 0; i < 26; i++) Priv.Call(form, "imgView_MouseWheel", null, RailInpsectionTests.At(x2, y2, MouseButtons.Left, i < 20 ? -120 : 120));
             Priv.Answer(DialogResult.OK, () => Priv.Click(form, "btAddROI_Click"), o => ((MeasureRegion)o).Name = name);
         }
 
@@ -256,8 +251,8 @@ namespace RailInspection.Tests
                 Assert.Contains(Log.Lines, l => l.StartsWith("Error: [1, 0] "));
                 Priv.Click(form, "btNextFrame_Click");
                 int lines = Log.Lines.Count;
-                Priv.Call(form, "imgView_MouseDown", null, At(100, 100));
-                Priv.Call(form, "imgView_MouseMove", null, At(200, 200));
+                Priv.Call(form, "imgView_MouseDown", null, RailInpsectionTests.At(100, 100));
+                Priv.Call(form, "imgView_MouseMove", null, RailInpsectionTests.At(200, 200));
                 Assert.Equal(lines, Log.Lines.Count);
                 Assert.Equal(0, Priv.Pixels(View(form), Priv.Lime));
                 Assert.InRange(Priv.Pixels(View(form), Priv.Magenta), 100, int.MaxValue);

@@ -214,7 +214,7 @@ namespace WELDEFEN.App.RailInspect
         private void ShowResult()
         {
             _result = null;
-            _result = Global.CurrentImg == null ? null : Processing.Inspect(Global.CurrentImg, true);
+            if (Global.CurrentImg != null) _result = Processing.Inspect(Global.CurrentImg, true);
             Redraw();
             DrawFloor();
         }
