@@ -66,7 +66,7 @@ namespace RailInspection.Tests
         }
 
         [Fact]
-        public void AFrameThatCannotBeMeasuredIsLoggedAndTheRunGoesOn()
+        public void AMeasurementWhoseTargetHasNoStripeFailsAndTheRunGoesOn()
         {
             using (var form = new FormMain())
             using (var detector = RailInpsectionTests.DetectorWithHeadWidth())
@@ -74,7 +74,9 @@ namespace RailInspection.Tests
                 RailInpsectionTests.AddRoi(detector, "T", 300, 225, 340, 225);
                 Priv.Answer(DialogResult.OK, () => Priv.Click(detector, "btAddMeasurement_Click"), o => { var m = (V1.Measurement)o; m.Name = "H"; m.Source = "L"; m.Target = "T"; });
                 Run(OpenVideos(form));
-                Assert.Contains("Error: [0, 8] Index was outside the bounds of the array.", LogCapture.Instance.Lines);
+                var a = V1.Global.Videos.VideoFiles[0];
+                Assert.Equal(new[] { 8, 10, 12 }, a.ErrorList.FindAll(x => x.Value == -1 && x.Measurement.Name == "H").Select(x => x.FrameIndex));
+                Assert.Equal(10, a.GraphSeries[0].Count);
                 Assert.Equal(5, V1.Global.Videos.VideoFiles[1].GraphSeries[0].Count);
             }
         }

@@ -119,6 +119,10 @@ namespace RailInspection.Tests
             {
                 var list = Priv.Get<ListBox>(ui, "lbROI");
                 Assert.Equal(40, V1.Global.Regions[0].Region.Width);
+                Priv.Call(ui, "ImgView_MouseDown", null, At(300, 225));
+                Priv.Call(ui, "ImgView_MouseMove", null, At(340, 225));
+                Priv.Answer(DialogResult.Cancel, () => Priv.Click(ui, "btAdd_Click"));
+                Assert.Equal(2, list.Items.Count);
                 list.SelectedIndex = 0;
                 Priv.Answer(DialogResult.OK, () => Priv.Call(ui, "lbROI_MouseDoubleClick", null, null), o => ((V1.MeasureRegion)o).Name = "R");
                 Assert.Equal("L", V1.Global.Regions[0].Name);

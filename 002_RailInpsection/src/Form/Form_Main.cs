@@ -98,8 +98,9 @@ namespace WELDEFEN.App.RailInspection.UI
                 bt_OpenCalibFile.Visible = btDetectorConfigs.Checked;
                 bt_OpenFloorImage.Visible = btFloorView.Checked;
             }
-            catch (Exception)
+            catch (Exception excep)
             {
+                Logger.Error(excep.Message);
             }
         }
         #endregion       
@@ -245,7 +246,7 @@ namespace WELDEFEN.App.RailInspection.UI
                 var path = DialogUtils.ShowSaveFileDialog("Save report", "CSV File|*.csv");
                 if (path == "") return;
 
-                var path2 = path.Replace(".csv", "_TOTAL.csv");
+                var path2 = Path.ChangeExtension(path, null) + "_TOTAL.csv";
                 string unit = (Global.MeasurementUnit)Global.Setting.Unit == Global.MeasurementUnit.Millimeter ? "mm" : "in";
 
                 // Output result file
@@ -351,7 +352,7 @@ namespace WELDEFEN.App.RailInspection.UI
                         csv.AppendLine();
 
                         if (v.GraphSeries.Count == 0) return;
-                        int ct = v.GraphSeries[0].Count;
+                        int ct = v.GraphSeries.FindAll(gs => !gs.Name.Contains("_Error")).Max(gs => gs.Count);
                         for(int i = 0; i < ct; i++)
                         {
                             v.GraphSeries.ForEach(gs =>
@@ -361,6 +362,7 @@ namespace WELDEFEN.App.RailInspection.UI
                                 {
                                     csv.Append(String.Format(",{0},{1},", gs.Points[i].X, gs.Points[i].Y));
                                 }
+                                else csv.Append(",,,");
                             });
                             csv.AppendLine();
                         }

@@ -226,6 +226,8 @@ namespace WELDEFEN.App.RailInspection
         }
         static Point2f FindPoint(Point2f[] stripe, Point2f p0, Direction dir)
         {
+            if (stripe.Length == 0) return new Point2f(-1, -1);
+
             if (dir == Direction.X)
             {
                 for (int i = 0; i < stripe.Length - 1; i++)

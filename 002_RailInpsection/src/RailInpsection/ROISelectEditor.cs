@@ -16,7 +16,7 @@ namespace WELDEFEN.App.RailInspection
 
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            var dlg = new WELDEFEN.App.RailInspection.UI.DialogROINameSelector();
+            using var dlg = new WELDEFEN.App.RailInspection.UI.DialogROINameSelector();
 
             if (dlg.ShowDialog() == DialogResult.OK)
             {

@@ -125,6 +125,7 @@ namespace WELDEFEN.App.RailInspection.UI
 
                     imgView.SetImage(temp);
                 }
+                else imgView.SetImage(Image);
             }
             catch (Exception ex)
             {
@@ -214,7 +215,7 @@ namespace WELDEFEN.App.RailInspection.UI
                 }
 
                 MeasureRegion region = new MeasureRegion(m_crrRegion);
-                DialogUtils.ShowObjectPropertyDialog(region, "ROI",null);
+                if (!DialogUtils.ShowObjectPropertyDialog(region, "ROI",null)) return;
                 AddRegion(region);
 
                 m_crrRegion = null;
