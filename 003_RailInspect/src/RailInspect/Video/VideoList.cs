@@ -197,7 +197,7 @@ namespace WELDEFEN.App.RailInspect
             int frame = (int)(((pos * total_frames) / 100.0));
             if (frame < 0) frame = 0;
             if (frame >= total_frames - 1)
-                frame = total_frames - 2;
+                frame = Math.Max(total_frames - 2, 0);
 
             CurrentVideoCap?.SetFramePos(frame);
         }

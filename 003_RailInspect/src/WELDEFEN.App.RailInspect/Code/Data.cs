@@ -36,7 +36,7 @@ namespace WELDEFEN.App.RailInspect
             Detector.MinPeakDiff = 5;
             Detector.MinPeakIntensity = 10;
         }
-        public MeasureRegion(RectangleRegion region)
+        public MeasureRegion(RectangleRegion region) : this()
         {
             this.ROI = region;
         }
@@ -307,7 +307,7 @@ namespace WELDEFEN.App.RailInspect
                 if (video_idx < 0 || video_idx >= Global.Prj.Videos.Count)
                     throw new Exception($"Video index out of range.");
                 var video_file = Global.Prj.Videos.VideoFiles[video_idx];
-                var capture = video_file.CreateCapture();
+                using var capture = video_file.CreateCapture();
                 var delta = 1000.0 / capture.FPS;
                 int skip = Global.Prj.InspectionFrameSkip;
                 if (skip < 1) skip = 1;
