@@ -55,7 +55,7 @@ namespace WELDEFEN.App.RailInspection
         {
             try
             {
-                string save_path = FileDialog.ShowSaveJsonFileDialog();
+                string save_path = DialogUtils.ShowSaveJsonFileDialog("Save");
                 if (save_path == "") return;
                 Json save_file = new Json();
                 JsonUtils.Write(save_file, Data, BindingFlags.Public | BindingFlags.Instance);
@@ -70,7 +70,7 @@ namespace WELDEFEN.App.RailInspection
         {
             try
             {
-                string load_path = FileDialog.ShowOpenJsonFileDialog();
+                string load_path = DialogUtils.ShowOpenJsonFileDialog("Open");
 
                 if (load_path == "") return;
 

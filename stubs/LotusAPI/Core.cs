@@ -155,12 +155,6 @@ namespace LotusAPI
         }
     }
 
-    public static class FileDialog
-    {
-        public static string ShowOpenJsonFileDialog() { return DialogUtils.ShowOpenJsonFileDialog("Open"); }
-        public static string ShowSaveJsonFileDialog() { return DialogUtils.ShowSaveJsonFileDialog("Save"); }
-    }
-
     public static class DialogUtils
     {
         public static void ShowInfoMsg(string message) { MessageBox.Show(message, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information); }
