@@ -136,7 +136,7 @@ namespace WELDEFEN.App.RailInspect
             pv = GetIntersectPoint(l);
             return pv;
         }
-        public Point2f GetInersectPoint(Point2f org, Direction dir)
+        public Point2f GetIntersectPoint(Point2f org, Direction dir)
         {
             if (dir == Direction.X)
             {
@@ -221,12 +221,12 @@ namespace WELDEFEN.App.RailInspect
             FrameResult result = new FrameResult();
             if (apply_shift)
             {
-                var toshift_regions = Global.Prj.ROIs.FindAll(x => !x.ShouldShift);
-                var toshows_regions = Global.Prj.ROIs.FindAll(x => x.ShouldShift);
-                var base_region_result = toshift_regions
+                var base_regions = Global.Prj.ROIs.FindAll(x => !x.ShouldShift);
+                var shifting_regions = Global.Prj.ROIs.FindAll(x => x.ShouldShift);
+                var base_region_result = base_regions
                     .Select(x => new RegionResult(x, x.Detector.Apply(gimg, x.ROI)[0])).ToArray();
                 result.Stripes.AddRange(base_region_result);
-                foreach (var region in toshows_regions)
+                foreach (var region in shifting_regions)
                 {
                     var rx = result.Stripes.Find(x => x.Name != "" && x.Name == region.X_ShiftSource);
                     var ry = result.Stripes.Find(y => y.Name != "" && y.Name == region.Y_ShiftSource);
@@ -267,7 +267,7 @@ namespace WELDEFEN.App.RailInspect
                     if (rp1 != null)
                     {
                         var p0 = rp0.GetMidPoint();
-                        var p1 = rp1.GetInersectPoint(p0, m.Direction);
+                        var p1 = rp1.GetIntersectPoint(p0, m.Direction);
                         var value = -1.0;
                         var unit = "";
                         if (p0.X > 0 && p1.X > 0)

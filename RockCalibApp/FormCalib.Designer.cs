@@ -407,7 +407,7 @@ namespace RailInspectionCalib
             0,
             0,
             0});
-            this.vidProgress.ValueChangedEvent += new Abeo.Controls.FlatProgressBar.ValueChangedEventHandler(this.flatProgressBar1_ValueChangedEvent);
+            this.vidProgress.ValueChangedEvent += new Abeo.Controls.FlatProgressBar.ValueChangedEventHandler(this.vidProgress_ValueChangedEvent);
             // 
             // flatPanel2
             // 

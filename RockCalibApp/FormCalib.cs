@@ -126,7 +126,7 @@ namespace RailInspectionCalib
             }
         }
 
-        private void flatProgressBar1_ValueChangedEvent(decimal new_value)
+        private void vidProgress_ValueChangedEvent(decimal new_value)
         {
             try
             {

@@ -24,7 +24,7 @@ namespace WELDEFEN.App.RailInspection.UI
 			this.imgList_Main = new System.Windows.Forms.ImageList(this.components);
 			this.panel_Main = new Abeo.Controls.FlatPanel();
 			this.panel_SideMenu = new Abeo.Controls.FlatPanel();
-			this.bt_Setings = new Abeo.Controls.FlatButton();
+			this.bt_Settings = new Abeo.Controls.FlatButton();
 			this.bt_Save = new Abeo.Controls.FlatButton();
 			this.bt_OpenDir = new Abeo.Controls.FlatButton();
 			this.bt_OpenFile = new Abeo.Controls.FlatButton();
@@ -91,7 +91,7 @@ namespace WELDEFEN.App.RailInspection.UI
 			// 
 			this.panel_SideMenu.BackColor = System.Drawing.Color.FromArgb(0, 44, 55);
 			this.panel_SideMenu.Controls.Add(this.bt_SaveReport);
-			this.panel_SideMenu.Controls.Add(this.bt_Setings);
+			this.panel_SideMenu.Controls.Add(this.bt_Settings);
 			this.panel_SideMenu.Controls.Add(this.bt_Save);
 			this.panel_SideMenu.Controls.Add(this.bt_OpenDir);
 			this.panel_SideMenu.Controls.Add(this.bt_OpenFloorImage);
@@ -107,29 +107,29 @@ namespace WELDEFEN.App.RailInspection.UI
 			this.panel_SideMenu.Size = new System.Drawing.Size(200, 729);
 			this.panel_SideMenu.TabIndex = 0;
 			// 
-			// bt_Setings
+			// bt_Settings
 			// 
-			this.bt_Setings.BackColor = System.Drawing.Color.Transparent;
-			this.bt_Setings.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.bt_Setings.FlatAppearance.BorderSize = 0;
-			this.bt_Setings.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(0, 33, 44);
-			this.bt_Setings.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(0, 66, 77);
-			this.bt_Setings.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.bt_Setings.Font = new System.Drawing.Font("Segoe UI", 10F);
-			this.bt_Setings.ForeColor = System.Drawing.Color.FromArgb(239, 231, 212);
-			this.bt_Setings.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.bt_Setings.ImageIndex = 4;
-			this.bt_Setings.ImageList = this.imgList_Common;
-			this.bt_Setings.Location = new System.Drawing.Point(0, 665);
-			this.bt_Setings.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-			this.bt_Setings.Name = "bt_Setings";
-			this.bt_Setings.Padding = new System.Windows.Forms.Padding(8, 0, 0, 0);
-			this.bt_Setings.Size = new System.Drawing.Size(200, 48);
-			this.bt_Setings.TabIndex = 4;
-			this.bt_Setings.Text = "Settings";
-			this.bt_Setings.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-			this.bt_Setings.UseVisualStyleBackColor = false;
-			this.bt_Setings.Click += new System.EventHandler(this.bt_Setings_Click);
+			this.bt_Settings.BackColor = System.Drawing.Color.Transparent;
+			this.bt_Settings.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.bt_Settings.FlatAppearance.BorderSize = 0;
+			this.bt_Settings.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(0, 33, 44);
+			this.bt_Settings.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(0, 66, 77);
+			this.bt_Settings.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.bt_Settings.Font = new System.Drawing.Font("Segoe UI", 10F);
+			this.bt_Settings.ForeColor = System.Drawing.Color.FromArgb(239, 231, 212);
+			this.bt_Settings.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.bt_Settings.ImageIndex = 4;
+			this.bt_Settings.ImageList = this.imgList_Common;
+			this.bt_Settings.Location = new System.Drawing.Point(0, 665);
+			this.bt_Settings.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+			this.bt_Settings.Name = "bt_Settings";
+			this.bt_Settings.Padding = new System.Windows.Forms.Padding(8, 0, 0, 0);
+			this.bt_Settings.Size = new System.Drawing.Size(200, 48);
+			this.bt_Settings.TabIndex = 4;
+			this.bt_Settings.Text = "Settings";
+			this.bt_Settings.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+			this.bt_Settings.UseVisualStyleBackColor = false;
+			this.bt_Settings.Click += new System.EventHandler(this.bt_Settings_Click);
 			// 
 			// bt_Save
 			// 
@@ -683,7 +683,7 @@ namespace WELDEFEN.App.RailInspection.UI
 		public System.Windows.Forms.ImageList imgList_Common;
 		private System.Windows.Forms.TableLayoutPanel layout_MainButtons;
         private System.Windows.Forms.ImageList imgList_Main;
-		private Abeo.Controls.FlatButton bt_Setings;
+		private Abeo.Controls.FlatButton bt_Settings;
 		private Abeo.Controls.FlatButton bt_Save;
 		private Abeo.Controls.FlatButton bt_OpenDir;
 		private Abeo.Controls.FlatButton bt_OpenCalibFile;

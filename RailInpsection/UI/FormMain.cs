@@ -176,7 +176,7 @@ namespace WELDEFEN.App.RailInspection.UI
                 animator_SideMenu.Shrink();
         }        
 
-        private void bt_Setings_Click(object sender, EventArgs e)
+        private void bt_Settings_Click(object sender, EventArgs e)
         {
             try
             {

@@ -14,7 +14,7 @@ namespace WELDEFEN.App.RailInspection.UI
 {
     public class RoiSettingUI : UserControl
     {
-        private Point2f _lmp;
+        private Point2f _lastMousePos;
 
         private ListBox lbROI;
 
@@ -151,10 +151,10 @@ namespace WELDEFEN.App.RailInspection.UI
             {
                 if (_selectedRegion != null)
                 {
-                    Point2f shift = e.LocationF - _lmp;
+                    Point2f shift = e.LocationF - _lastMousePos;
                     _selectedRegion.Region.P1 += shift;
                     _selectedRegion.Region.P2 += shift;
-                    _lmp = e.LocationF;
+                    _lastMousePos = e.LocationF;
                     Repaint();
                 }
             }
@@ -188,7 +188,7 @@ namespace WELDEFEN.App.RailInspection.UI
                     int idx = Global.Regions.IndexOf(_selectedRegion);
                     lbROI.SelectedIndex = idx;
                     m_crrRegion = null;
-                    _lmp = e.LocationF;
+                    _lastMousePos = e.LocationF;
                     Repaint();
                 }
             }

@@ -174,7 +174,7 @@ namespace RailInspection.Tests
                 home.ProcessCurrentFrame();
                 var mm = HomeInspectionTests.Results(home).Single().Value;
                 Assert.InRange(mm - Render.LaserDistance(260, 280, 380, 280), -0.5, 0.5);
-                Priv.Answer(DialogResult.OK, () => Priv.Click(form, "bt_Setings_Click"), o => ((V1.Global.MySetting)o).Unit.Value = V1.Global.MeasurementUnit.Inch);
+                Priv.Answer(DialogResult.OK, () => Priv.Click(form, "bt_Settings_Click"), o => ((V1.Global.MySetting)o).Unit.Value = V1.Global.MeasurementUnit.Inch);
                 home.ProcessCurrentFrame();
                 Assert.Equal(mm * 0.0393701, HomeInspectionTests.Results(home).Single().Value, 6);
             }

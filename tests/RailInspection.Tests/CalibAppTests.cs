@@ -99,7 +99,7 @@ namespace RailInspection.Tests
             return form;
         }
 
-        internal static void ShowFrame(FormCalib form, int frame) { Priv.Call(form, "flatProgressBar1_ValueChangedEvent", (decimal)frame); }
+        internal static void ShowFrame(FormCalib form, int frame) { Priv.Call(form, "vidProgress_ValueChangedEvent", (decimal)frame); }
         internal static Bitmap View(FormCalib form) { return (Bitmap)Priv.Get<Abeo.Controls.Roundable.RoundImageView>(form, "imgview").Image; }
         static CalibPatternDetector.Result Result(FormCalib form) { return Priv.Get<CalibPatternDetector.Result>(form, "_crrResult"); }
 
