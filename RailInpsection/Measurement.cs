@@ -288,11 +288,11 @@ namespace WELDEFEN.App.RailInspection
         public List<MeasurementResult> Measure(Image img, ref Image gimg, ref Image vizImg, bool init_stage = false)
         {
             Image red_mask = img.Scale(0.5).ToHSV()
-                .InRange(new Vector3d((int)Global.Setting.MinColorAngle, 20, 60), new Vector3d((int)Global.Setting.MaxColorAngle, 255, 255))
+                .InRange(new Vector3d(Global.Setting.MinColorAngle, 20, 60), new Vector3d(Global.Setting.MaxColorAngle, 255, 255))
                 .ToGray()
-                .Dilate(MorphShape.Ellipse, (int)Global.Setting.MorphSize)
+                .Dilate(MorphShape.Ellipse, Global.Setting.MorphSize)
                 .Scale(2.0)
-                .Erode(MorphShape.Ellipse, (int)Global.Setting.MorphSize);
+                .Erode(MorphShape.Ellipse, Global.Setting.MorphSize);
 
             gimg = img.ToGray() & red_mask;
             Image gray_img = gimg;
@@ -348,8 +348,8 @@ namespace WELDEFEN.App.RailInspection
                 Point2f[] c = roi.Corners;
                 c = c.OrderBy(x => x.Y).ToArray();
                 Point2f txt_pos = (c[0].X < c[1].X) ? c[0] : c[1];
-                if (txt_pos.Y - (int)Global.Setting.FontSize < 0) txt_pos = roi.Center;
-                vizImg.DrawText(Regions[i].Name ?? "", (int)Global.Setting.FontSize, txt_pos + new Point2f(0, -(int)Global.Setting.FontSize/2), Color.Lime);
+                if (txt_pos.Y - Global.Setting.FontSize < 0) txt_pos = roi.Center;
+                vizImg.DrawText(Regions[i].Name ?? "", Global.Setting.FontSize, txt_pos + new Point2f(0, -Global.Setting.FontSize/2), Color.Lime);
             }
 
             foreach (var c in stripes) vizImg.Plot(c, Color.Lime);
@@ -390,7 +390,7 @@ namespace WELDEFEN.App.RailInspection
                     value = pp[0].Distance(pp[1]);
 
                     unit = "mm";
-                    if ((Global.MeasurementUnit)Global.Setting.Unit == Global.MeasurementUnit.Inch)
+                    if (Global.Setting.Unit == Global.MeasurementUnit.Inch)
                     {
                         value *= 0.0393701;
                         unit = "in";
@@ -405,7 +405,7 @@ namespace WELDEFEN.App.RailInspection
 
                 results.Add(new MeasurementResult(value, m));
 
-                vizImg.DrawText($"{value:0.00}" + unit, (int)Global.Setting.FontSize, (p0 + p1) / 2, is_ok ? Color.Lime : Color.Red);
+                vizImg.DrawText($"{value:0.00}" + unit, Global.Setting.FontSize, (p0 + p1) / 2, is_ok ? Color.Lime : Color.Red);
             }
 
             return results;

@@ -21,7 +21,7 @@ namespace WELDEFEN.App.RailInspection
             using(LotusAPI.HW.VideoCapture vs = new LotusAPI.HW.VideoCapture(this.FilePath))
             {
                 this.FrameCount = vs.FrameCount;
-                this.Resolution = (System.Drawing.Size)vs.Resolution;
+                this.Resolution = vs.Resolution;
                 this.FPS = vs.FPS;
             }
         }

@@ -137,7 +137,7 @@ namespace WELDEFEN.App.RailInspect
             using (var capture = new VideoCapture(FilePath))
             {
                 this.FrameCount = capture.FrameCount;
-                this.Resolution = (Size)capture.Resolution;
+                this.Resolution = capture.Resolution;
                 this.FPS = capture.FPS;
             }
         }

@@ -17,18 +17,7 @@ namespace WELDEFEN.App.RailInspect
 
         int _videoIdx = 0;
 
-
-
-
-
-
-
-
-
-
         Image m_crrFrame = new Image();
-
-
 
         public int CrrVideoIdx { get { return _videoIdx; } }
 
@@ -166,7 +155,7 @@ namespace WELDEFEN.App.RailInspect
             if (CurrentVideoCap == null)
                 return null;
 
-            CurrentVideoCap?.Capture(m_crrFrame);
+            CurrentVideoCap.Capture(m_crrFrame);
             return m_crrFrame;
         }
 
@@ -194,7 +183,7 @@ namespace WELDEFEN.App.RailInspect
 
             Logger.Debug($"Pos={pos}");
             int total_frames = CurrentVideo.FrameCount;
-            int frame = (int)(((pos * total_frames) / 100.0));
+            int frame = (int)(pos * total_frames / 100.0);
             if (frame < 0) frame = 0;
             if (frame >= total_frames - 1)
                 frame = Math.Max(total_frames - 2, 0);
@@ -308,7 +297,7 @@ namespace WELDEFEN.App.RailInspect
                 time_sum += video.TimeMs;
             }
 
-            Logger.Debug(("File count: " + VideoFiles.Count).ToString());
+            Logger.Debug("File count: " + VideoFiles.Count);
             Logger.Debug("Total frame: " + TotalFrameCount);
             Logger.Debug("Total time: " + TotalTimeMs + "ms");
         }

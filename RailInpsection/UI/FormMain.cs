@@ -247,7 +247,7 @@ namespace WELDEFEN.App.RailInspection.UI
                 if (path == "") return;
 
                 var path2 = Path.ChangeExtension(path, null) + "_TOTAL.csv";
-                string unit = (Global.MeasurementUnit)Global.Setting.Unit == Global.MeasurementUnit.Millimeter ? "mm" : "in";
+                string unit = Global.Setting.Unit == Global.MeasurementUnit.Millimeter ? "mm" : "in";
 
                 // Output result file
                 {

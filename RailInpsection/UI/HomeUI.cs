@@ -106,7 +106,7 @@ namespace WELDEFEN.App.RailInspection.UI
             }
             var floor = Global.Floor.Image.ToBGR();
             Global.Floor.Draw(floor);
-            floor.DrawCircle(Global.Floor.FindPos(time + (double)Global.Setting.TimeOffset), (int)Global.Setting.CircleRadius, System.Drawing.Color.Lime, -1);
+            floor.DrawCircle(Global.Floor.FindPos(time + Global.Setting.TimeOffset), Global.Setting.CircleRadius, System.Drawing.Color.Lime, -1);
             imgFloor.SetImage(floor);
         }
 
@@ -154,7 +154,7 @@ namespace WELDEFEN.App.RailInspection.UI
                 {
                     Logger.Error($"[{Global.Videos.CrrVideoIdx}, {cap.FrameIndex}] " + ex.Message);
                 }
-                int step = Math.Max(1, (int)Math.Round((int)Global.Setting.SampleInterval / video.DtMs));
+                int step = Math.Max(1, (int)Math.Round(Global.Setting.SampleInterval / video.DtMs));
                 if (cap.FrameIndex + step < cap.FrameCount) cap.FrameIndex += step;
                 else if (Global.Videos.CrrVideoIdx < Global.Videos.Count - 1) Global.Videos.GotoNextVideo();
                 else timerInspection.Stop();
